@@ -1,0 +1,8 @@
+namespace VelreBex.Upload
+{
+    public enum LanguageDirection
+    {
+        LeftToRight,
+        RightToLeft
+    }
+}

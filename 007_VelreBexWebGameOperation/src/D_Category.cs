@@ -1,0 +1,93 @@
+using VelreBex.Pagination;
+using VelreBex.WebGame.Entity;
+using VelreBex.WebGame.Methods;
+using VelreBex.WebGame.Interface;
+using System.Collections;
+namespace VelreBex.WebGame.Operation
+{
+	/// <summary>
+    /// D_Category操作类. 
+	/// </summary>
+    public class D_Category
+	{
+        /// <summary>
+        /// The data-layer object is created once per type and shared by every instance of this
+        /// class.
+        /// </summary>
+        private static readonly MD_Category _methods = DataAccess.CreateD_Category();
+
+        #region 构造函数
+		
+		public D_Category()
+		{          
+		}
+		
+		#endregion
+		
+		#region 公共方法
+		
+		public int RecordCount()
+		{
+			return _methods.RecordCount();
+		}
+
+		public int PageCount()
+		{
+			return _methods.PageCount();
+		}
+		
+        public int Insert(D_CategoryEntity D_CategoryEntity)
+        {
+            return _methods.Insert(D_CategoryEntity);
+        }
+
+        public int Update(D_CategoryEntity D_CategoryEntity)
+        {
+            return _methods.Update(D_CategoryEntity);
+        }
+
+        /// <summary>
+        /// Delete needs a table name as well as an Id, and both go to the data layer unchanged.
+        /// </summary>
+        public int Del(int Id, string TableName)
+        {
+            return _methods.Del(Id, TableName);
+        }
+        /// <summary>
+        /// String-key form; it also needs the table name.
+        /// </summary>
+        public int Del(string Id, string TableName)
+        {
+            return _methods.Del(Id, TableName);
+        }
+     
+    
+     
+        /// <summary>
+        /// A lookup needs both the Id and the table name.
+        /// </summary>
+        public D_CategoryEntity GetD_CategoryEntity(int Id, string TableName)
+        {
+            return _methods.GetD_CategoryEntity(Id, TableName);
+        }
+
+       
+		#endregion
+		
+		#region Get方法
+        public IList GetD_CategoryList(Condition _condition)
+        {
+            return _methods.GetD_CategoryList(_condition);
+        }
+	
+		/// <summary>
+		/// Paged list; the page window comes from the Pagination object.
+		/// </summary>
+		public IList GetD_CategoryList(Pagination.Pagination _pagination)
+		{
+			return _methods.GetD_CategoryList(_pagination);
+		}
+		
+		#endregion
+	}//end_Class
+}

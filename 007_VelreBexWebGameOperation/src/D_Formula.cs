@@ -1,0 +1,91 @@
+using VelreBex.Pagination;
+using VelreBex.WebGame.Entity;
+using VelreBex.WebGame.Methods;
+using VelreBex.WebGame.Interface;
+using System.Collections;
+namespace VelreBex.WebGame.Operation
+{
+	/// <summary>
+    /// D_Formula操作类. 
+	/// </summary>
+    public class D_Formula
+	{
+        /// <summary>
+        /// The data-layer object is created once per type and shared by every instance of this
+        /// class.
+        /// </summary>
+        private static readonly MD_Formula _methods = DataAccess.CreateD_Formula();
+
+        #region 构造函数
+		
+		/// <summary>
+		/// Holds no state of its own.
+		/// </summary>
+		public D_Formula()
+		{          
+		}
+		
+		#endregion
+		
+		#region 公共方法
+		
+		public int RecordCount()
+		{
+			return _methods.RecordCount();
+		}
+
+		public int PageCount()
+		{
+			return _methods.PageCount();
+		}
+		
+        public int Insert(D_FormulaEntity d_formulaEntity)
+        {
+            return _methods.Insert(d_formulaEntity);
+        }
+
+        public int Update(D_FormulaEntity d_formulaEntity)
+        {
+            return _methods.Update(d_formulaEntity);
+        }
+
+        /// <summary>
+        /// No checks are made here; whatever Id arrives is handed to the data layer as is.
+        /// </summary>
+        public int Del(int Id)
+        {
+            return _methods.Del(Id);
+        }
+        /// <summary>
+        /// Takes the key as a string and passes it on unchanged; the data layer decides how it is
+        /// read.
+        /// </summary>
+        public int Del(string Id)
+        {
+            return _methods.Del(Id);
+        }
+
+        public D_FormulaEntity GetD_FormulaEntity(int Id)
+        {
+            return _methods.GetD_FormulaEntity(Id);
+        }
+		
+		#endregion
+		
+		#region Get方法
+        public IList GetD_FormulaList(Condition _condition)
+        {
+            return _methods.GetD_FormulaList(_condition);
+        }
+	
+		/// <summary>
+		/// Paged list; the page window comes from the Pagination object.
+		/// </summary>
+		public IList GetD_FormulaList(Pagination.Pagination _pagination)
+		{
+			return _methods.GetD_FormulaList(_pagination);
+		}
+		
+		#endregion
+	}//end_Class
+}

@@ -1,0 +1,198 @@
+using System.Data;
+using System.Data.SqlClient;
+using VelreBex.Date;
+using VelreBex.Pagination;
+using VelreBex.WebGame.Entity;
+using VelreBex.WebGame.Methods;
+
+namespace VelreBex.WebGame.SqlServer
+{
+	/// <summary>
+	/// SqlServer数据库访问类
+	/// </summary>
+	public class D_Musci : MD_Musci
+	{
+		protected int   _recordcount;
+		protected int   _pagecount;
+		public D_Musci()
+		{
+		}
+		/// <summary>
+		/// 返回记录总数
+		/// </summary>
+		/// <returns>记录总数</returns>
+		public int RecordCount()
+		{
+			return _recordcount;
+		}
+		/// <summary>
+		/// 返回总页数
+		/// </summary>
+		/// <returns>总页数</returns>
+		public int PageCount()
+		{
+			return _pagecount;
+		}
+		/// <summary>
+		/// 添加一个新记录
+		/// </summary>
+		/// <param name="d_MusciEntity">d_Musci实体对象</param>
+		/// <returns>添加记录数</returns>
+		public override int Insert(D_MusciEntity d_MusciEntity)
+		{
+			SqlParameter [] parameters = new SqlParameter [] 
+                                         {
+                                         new SqlParameter("@Title", d_MusciEntity.Title), 
+                                         new SqlParameter("@Singer", d_MusciEntity.Singer), 
+                                         new SqlParameter("@FilePath", d_MusciEntity.FilePath)
+                                         };
+
+			return SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure, "D_Musci_Create", parameters);
+		}
+		/// <summary>
+		/// 更新记录
+		/// </summary>
+		/// <param name="d_MusciEntity">d_Musci实体对象</param>
+		/// <returns>更新记录数</returns>
+		public override int Update(D_MusciEntity d_MusciEntity)
+		{
+			SqlParameter [] parameters = new SqlParameter [] 
+                                         {
+                                         new SqlParameter("@Id", d_MusciEntity.Id), 
+                                         new SqlParameter("@Title", d_MusciEntity.Title), 
+                                         new SqlParameter("@Singer", d_MusciEntity.Singer), 
+                                         new SqlParameter("@FilePath", d_MusciEntity.FilePath)
+                                         };
+
+			return SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure, "D_Musci_Update", parameters);
+		}
+		/// <summary>
+		/// 删除指定记录
+		/// </summary>
+		/// <param name="Id">Id. </param>
+		/// <returns>删除记录数</returns>
+		public override int Del(int Id)
+		{
+			SqlParameter [] parameters = new SqlParameter [] 
+                                         {
+                                             new SqlParameter("@Id", Id)
+                                         };
+
+			return SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure, "D_Musci_Del", parameters);
+		}
+		/// <summary>
+		/// 删除指定记录
+		/// </summary>
+		/// <param name="Id">Id.,Id. </param>
+		/// <returns>删除记录数</returns>
+		public override int Del(string Id)
+		{
+			SqlParameter [] parameters = new SqlParameter [] 
+                                         {
+                                             new SqlParameter("@Id", Id)
+                                         };
+
+			return SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure, "D_Musci_Dels", parameters);
+		}
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		/// <param name="Id">Id</param>
+		/// <returns>D_MusciEntity实体</returns>
+		public D_MusciEntity GetD_MusciEntity(int Id)
+		{
+			D_MusciEntity d_MusciEntity = null;
+
+			SqlParameter [] parameters = new SqlParameter [] 
+                                         {
+                                             new SqlParameter("@Id", Id)
+                                         };
+            
+			DataSet ds = SqlHelper.ExecuteDataSet(CommandType.StoredProcedure, "D_Musci_GetInfoById", parameters);
+
+			if(ds.Tables[0].Rows.Count > 0)
+			{
+				DataRow row = ds.Tables[0].Rows[0];
+                
+				d_MusciEntity = new D_MusciEntity(int.Parse(
+                  row["Id"].ToString()),
+                                                                                  row["Title"].ToString(),
+                                                                                  row["Singer"].ToString(),
+                                                                                  row["FilePath"].ToString()
+                                                                                 );
+			}
+			return d_MusciEntity;
+		}
+		/// <summary>
+		/// 得到一个对象实体集合
+		/// <param name="_condition">查询条件实体</param>
+		/// </summary>
+		public System.Collections.IList GetD_MusciList(Condition _condition)
+		{
+            System.Collections.IList _ILdrpTeacher = new System.Collections.ArrayList();
+
+            if (_condition.TableName=="") _condition.TableName="D_Musci";
+            
+            SqlParameter [] parameters = new SqlParameter [] 
+            {
+                                             new SqlParameter("@TableName", _condition.TableName),
+                                             new SqlParameter("@TopNum", _condition.TopNum),
+                                             new SqlParameter("@FieldList", _condition.FieldList),
+                                             new SqlParameter("@Conditions", _condition.Conditions),
+                                             new SqlParameter("@OrderBy", _condition.OrderBy)
+            };
+            DataSet ds = SqlHelper.ExecuteDataSet(CommandType.StoredProcedure, "D_Condition", parameters);
+			for (int i=0;i<ds.Tables[0].Rows.Count;i++)
+			{
+                DataRow row = ds.Tables[0].Rows[i];
+                D_MusciEntity d_MusciEntity = new D_MusciEntity(int.Parse(
+                                                                          row["Id"].ToString()),
+                                                                          row["Title"].ToString(),
+                                                                          row["Singer"].ToString(),
+                                                                          row["FilePath"].ToString()
+                                                                          );
+                _ILdrpTeacher.Add(d_MusciEntity);
+			}
+            return _ILdrpTeacher;
+		}
+		/// <summary>
+		/// 得到一个对象实体集合
+		/// <param name="_pagination">查询条件实体</param>
+		/// </summary>
+		public System.Collections.IList GetD_MusciList(Pagination _pagination)
+		{
+            System.Collections.IList _ILdrpTeacher = new System.Collections.ArrayList();
+
+            if (_pagination.TableName=="") _pagination.TableName="D_Musci";
+
+            SqlParameter [] parameters = new SqlParameter [] 
+                                         {
+                                             new SqlParameter("@TableName", _pagination.TableName),
+                                             new SqlParameter("@PKey", _pagination.PKey),
+                                             new SqlParameter("@FieldList", _pagination.FieldList),
+                                             new SqlParameter("@Condition", _pagination.Condition),
+                                             new SqlParameter("@OrderBy", _pagination.OrderBy),
+                                             new SqlParameter("@Sql", _pagination.Sql),
+                                             new SqlParameter("@SqlGetRC", _pagination.SqlGetRC),
+                                             new SqlParameter("@CurrPage", _pagination.CurrPage),
+                                             new SqlParameter("@PageSize", _pagination.PageSize),
+                                             new SqlParameter("@RecordCount", _pagination.RecordCount)
+                                         };
+			DataSet ds = SqlHelper.ExecuteDataSet(CommandType.StoredProcedure, "D_Pagination", parameters);
+			_recordcount=int.Parse(ds.Tables[1].Rows[0]["RecordCount"].ToString());
+			_pagecount=int.Parse(ds.Tables[1].Rows[0]["PageCount"].ToString());
+			for (int i=0;i<ds.Tables[0].Rows.Count;i++)
+			{
+                DataRow row = ds.Tables[0].Rows[i];
+                D_MusciEntity d_MusciEntity = new D_MusciEntity(int.Parse(
+                                                                          row["Id"].ToString()),
+                                                                          row["Title"].ToString(),
+                                                                          row["Singer"].ToString(),
+                                                                          row["FilePath"].ToString()
+                                                                          );
+                _ILdrpTeacher.Add(d_MusciEntity);
+			}
+            return _ILdrpTeacher;
+		}
+	}
+}

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Collections;
+using VelreBex.Common;
+using VelreBex.Encrypt;
+
+namespace VelreBex.WebGame.Web.manage
+{
+    public partial class service : System.Web.UI.Page
+    {
+        #region 基本参数
+        protected int CurPage = 1;
+        protected int PageCount = 0;
+        protected int PageSize = 6;
+        protected int TotalCount = 0;  //条数
+        #endregion
+        protected string action;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            action = Utility.CheckStr(Request["action"]);
+            if (!Page.IsPostBack) //表单提交前 
+            {
+                btnSubmit.Attributes.Add("onclick", "return PageValid();");
+                switch (action)
+                {
+                    case "add":
+                        AddItems.Visible = true;
+                        ListItems.Visible = false;
+                        break;
+                    case "edit":
+                        AddItems.Visible = true;
+                        ListItems.Visible = false;
+                        GetAdminOne();
+                        break;
+                    case "del":
+                        Delete();
+                        break;
+                    case "dels":
+                        Deletes();
+                        break;
+                    default:
+                        AddItems.Visible = false;
+                        ListItems.Visible = true;
+                        break;
+                }
+            }
+        }
+        private void GetAdminOne()
+        {
+            int _id = Utility.CheckInt(Request["i"]);
+            if (_id < 1) return;
+            Entity.D_ServiceEntity _entity = new Operation.D_Service().GetD_ServiceEntity(_id);
+            Titles.Text = _entity.Titles;
+            Fax.Text = _entity.Fax;
+            Telphone.Text = _entity.Telphone;
+            Mobile.Text = _entity.Mobile;
+            Msn.Text = _entity.Msn;
+            QQ.Text = _entity.QQ;
+        }
+
+        private void Delete()
+        {
+            int _id = Utility.CheckInt(Request["i"]);
+            if (new Operation.D_Service().Del(_id) > 0)
+                Response.Write("<script>alert(\"删除成功\");location.href=\"?\";</script>");
+            else
+                Response.Write("<script>alert(\"删除失败\");location.href=\"?\";</script>");
+
+        }
+        private void Deletes()
+        {
+            string _id = "0" + Regex.Replace(Utility.CheckStr(Request["i"]) ?? "", "[^0-9,]", "") + "0";
+            if (new Operation.D_Service().Del(_id) > 0)
+                Response.Write("<script>alert(\"删除成功\");location.href=\"?\";</script>");
+            else
+                Response.Write("<script>alert(\"删除失败\");location.href=\"?\";</script>");
+        }
+
+        /// <summary>
+        /// 获取数据
+        /// </summary>
+        protected void GetItemsList()
+        {
+            if (Request["page"] != null)
+            {
+                CurPage = Utility.CheckInt(Request["page"].ToString());
+            }
+            if (Request["PageSize"] != null)
+            {
+                PageSize = Utility.CheckInt(Request["PageSize"].ToString());
+            }
+
+            if (CurPage < 1)
+            {
+                this.CurPage = 1;
+            }
+
+            //获取
+            VelreBex.Pagination.Pagination pagination = new Pagination.Pagination();
+            pagination.OrderBy = "Id Desc";
+            pagination.CurrPage = CurPage;
+            pagination.PageSize = PageSize;
+            pagination.Condition = " ";
+            VelreBex.WebGame.Operation.D_Service op = new Operation.D_Service();
+            IList itemsList = op.GetD_ServiceList(pagination);
+            PageCount = op.PageCount();
+            TotalCount = op.RecordCount();
+            StringBuilder sb = new StringBuilder();
+            foreach (VelreBex.WebGame.Entity.D_ServiceEntity model in itemsList)
+            {
+                sb.Append("\n\t<tr onmousemove=\"this.style.backgroundColor = '#E4E4E4'\" onmouseout=\"this.style.backgroundColor = ''\">");
+                sb.Append("\n\t\t<td  style=\"width:10px;text-align:center\" align=\"center\"><input type=\"checkbox\" name=\"checkme\" value=\""+ model.Id +"\" onclick=\"game.checkdels(this)\" /></td>");
+                sb.Append("\n\t\t<td  style=\"width:20px;text-align:center\" align=\"center\">" + model.Id + "</td>");
+                sb.Append("\n\t\t<td>" + model.Titles + "</td>");
+                sb.Append("\n\t\t<td>" + model.QQ + "</td>");
+                sb.Append("\n\t\t<td>" + model.Mobile + "</td>");
+                sb.Append("\n\t\t<td>" + model.Telphone + "</td>");
+                sb.Append("\n\t\t<td>" + model.Fax + "</td>");
+                sb.Append("\n\t\t<td>" + model.Mobile + "</td>");
+                sb.Append("\n\t\t<td style=\"width:50px;text-align:center\"><a href=\"?action=edit&i=" + model.Id + "\" ><img src=\"themes/blue/edit.gif\" alt=\"修改此条\" title=\"修改此条\" /></a> <a onclick=\"javascript:if(!confirm('确认删除此条 ?')) return; else this.setAttribute('href','?action=del&i=" + model.Id + "');\" class=\"hand\"><img src=\"themes/blue/del.gif\" alt=\"删除此条\" title=\"删除此条\" /></a></td>");
+                sb.Append("</tr>");
+            }
+            Response.Write(sb.ToString());
+        }
+
+
+
+        protected void btnSubmit_Click(object sender, EventArgs e)
+        {
+            Entity.D_ServiceEntity model = new Entity.D_ServiceEntity();
+            model.Fax = Utility.CheckStr(Fax.Text);
+            model.Mobile = Utility.CheckStr(Mobile.Text);
+            model.Msn = Utility.CheckStr(Msn.Text);
+            model.QQ = Utility.CheckStr(QQ.Text);
+            model.Telphone = Utility.CheckStr(Telphone.Text);
+            model.Titles = Utility.CheckStr(Titles.Text);
+            model.Id = Utility.CheckInt(Request["i"]);
+            if (action == "edit")
+            {
+                if (new VelreBex.WebGame.Operation.D_Service().Update(model) > 0)
+                    Response.Write("<script>alert(\"修改成功!\");location.href=\"?\";</script>");
+                else
+                    Response.Write("<script>alert(\"修改失败!\");location.href=\"?\";</script>");
+            }
+            else
+            {
+                if (new VelreBex.WebGame.Operation.D_Service().Insert(model) > 0)
+                    Response.Write("<script>alert(\"添加成功!\");location.href=\"?\";</script>");
+                else
+                    Response.Write("<script>alert(\"添加失败!\");location.href=\"?\";</script>");
+            }
+        }
+        protected void PageView()
+        {
+            VelreBex.Pagination.ShowPages pages = new VelreBex.Pagination.ShowPages();
+            pages.CurPage = CurPage;
+            pages.PageCount = PageCount;
+            pages.PageSize = PageSize;
+            pages.TotalCount = TotalCount;
+            Response.Write(pages.ChinesePage());
+        }
+    }
+}
