@@ -39,7 +39,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="d_MessageEntity">d_Message实体对象</param>
 		/// <returns>添加记录数</returns>
-		public override int Insert(D_MessageEntity d_MessageEntity)
+		public int Insert(D_MessageEntity d_MessageEntity)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -60,7 +60,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="d_MessageEntity">d_Message实体对象</param>
 		/// <returns>更新记录数</returns>
-		public override int Update(D_MessageEntity d_MessageEntity)
+		public int Update(D_MessageEntity d_MessageEntity)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -75,7 +75,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="Id">Id. </param>
 		/// <returns>更新记录数</returns>
-		public override int UpdateState(int Id)
+		public int UpdateState(int Id)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -90,7 +90,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="Id">Id. </param>
 		/// <returns>查询记录数</returns>
-		public override int State(int Id)
+		public int State(int Id)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -104,7 +104,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="Id">Id. </param>
 		/// <returns>删除记录数</returns>
-		public override int Del(int Id)
+		public int Del(int Id)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -118,7 +118,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="Id">Id.,Id. </param>
 		/// <returns>删除记录数</returns>
-		public override int Del(string Id)
+		public int Del(string Id)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -208,7 +208,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// 得到一个对象实体集合
 		/// <param name="_pagination">查询条件实体</param>
 		/// </summary>
-		public System.Collections.IList GetD_MessageList(Pagination _pagination)
+		public System.Collections.IList GetD_MessageList(Pagination.Pagination _pagination)
 		{
             System.Collections.IList _ILdrpTeacher = new System.Collections.ArrayList();
 

@@ -38,7 +38,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="d_MusciEntity">d_Musci实体对象</param>
 		/// <returns>添加记录数</returns>
-		public override int Insert(D_MusciEntity d_MusciEntity)
+		public int Insert(D_MusciEntity d_MusciEntity)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -54,7 +54,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="d_MusciEntity">d_Musci实体对象</param>
 		/// <returns>更新记录数</returns>
-		public override int Update(D_MusciEntity d_MusciEntity)
+		public int Update(D_MusciEntity d_MusciEntity)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -71,7 +71,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="Id">Id. </param>
 		/// <returns>删除记录数</returns>
-		public override int Del(int Id)
+		public int Del(int Id)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -85,7 +85,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		/// <param name="Id">Id.,Id. </param>
 		/// <returns>删除记录数</returns>
-		public override int Del(string Id)
+		public int Del(string Id)
 		{
 			SqlParameter [] parameters = new SqlParameter [] 
                                          {
@@ -159,7 +159,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// 得到一个对象实体集合
 		/// <param name="_pagination">查询条件实体</param>
 		/// </summary>
-		public System.Collections.IList GetD_MusciList(Pagination _pagination)
+		public System.Collections.IList GetD_MusciList(Pagination.Pagination _pagination)
 		{
             System.Collections.IList _ILdrpTeacher = new System.Collections.ArrayList();
 

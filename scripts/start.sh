@@ -1,0 +1,5 @@
+#!/usr/bin/env bash
+# Builds and starts the site.
+source "$(dirname "$0")/common.sh"
+install_missing
+build

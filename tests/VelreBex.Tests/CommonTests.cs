@@ -1,0 +1,57 @@
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using VelreBex.Encrypt;
+using VelreBex.IO;
+using VelreBex.Pagination;
+using Xunit;
+
+namespace VelreBex.Tests
+{
+    public class CommonTests
+    {
+        [Fact]
+        public void CryptCoreRoundTripsIdsIntoNamesSafeForFilesAndUrls()
+        {
+            foreach (string id in new[] { "1", "25", "1234567" })
+            {
+                string name = CryptCore.Encrypt(id);
+                Assert.Matches("^[0-9a-z]+$", name);
+                Assert.Equal(name, Path.GetFileName(name));
+                Assert.Equal(name, HttpUtility.UrlPathEncode(name));
+                Assert.Equal(id, CryptCore.Decrypt(name));
+            }
+            Assert.NotEqual(CryptCore.Encrypt("1"), CryptCore.Encrypt("2"));
+            Assert.Equal("", CryptCore.Decrypt("not-a-name"));
+            Assert.Equal("e10adc3949ba59abbe56e057f20f883e", CryptCore.Md5("123456"));
+        }
+
+        [Fact]
+        public void PagerLinksSetPageAndKeepTheRestOfTheQuery()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/manage/Category.aspx", "t=map&page=2"), new HttpResponse(TextWriter.Null));
+            ShowPages sp = new ShowPages { CurPage = 2, PageCount = 3, PageSize = 10, TotalCount = 25 };
+            string html = sp.ChinesePage();
+            HttpContext.Current = null;
+
+            Assert.Contains("25", html);
+            Assert.Contains("href=\"?t=map&amp;page=1\"", html);
+            Assert.Contains("href=\"?t=map&amp;page=3\"", html);
+            Assert.DoesNotContain("page=2&", html);
+        }
+
+        [Theory]
+        [InlineData(2, 50, 1, 10)]
+        [InlineData(20, 50, 18, 27)]
+        [InlineData(45, 50, 41, 50)]
+        public void CreateHtmlPagesShowsAWindowOfTenPageLinks(int current, int pages, int first, int last)
+        {
+            string html = CreateHtml.Pages(current, pages, 10, pages * 10, "/news/");
+            MatchCollection numbers = Regex.Matches(html, "title=\"第(\\d+)页\"|class=\"curr\">(\\d+)<");
+            Assert.Equal(10, numbers.Count);
+            Assert.Equal(first.ToString(), numbers[0].Groups[1].Value + numbers[0].Groups[2].Value);
+            Assert.Equal(last.ToString(), numbers[9].Groups[1].Value + numbers[9].Groups[2].Value);
+            Assert.Contains("/news/" + CryptCore.Encrypt((current + 1).ToString()) + ".html", html);
+        }
+    }
+}
