@@ -24,6 +24,24 @@ install_missing() {
 
 build() {
   dotnet build "$ROOT/009_VelreBexWebGameWeb/VelreBex.WebGame.Web.csproj" -v q -nologo
+  dotnet build "$ROOT/stubs/SqlServer/SqlServerStandIn.csproj" -v q -nologo
+}
+
+wait_port() {
+  for _ in $(seq 1 100); do
+    (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null && return 0
+    sleep 0.2
+  done
+  echo "nothing listens on port $1" >&2; return 1
+}
+
+# start_database <file>: the SQL Server stand-in, on a fresh database file when the file is new
+start_database() {
+  mkdir -p "$RUN"
+  dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll" "$DB_PORT" "$1" \
+    "$ROOT/008_VelreBexWebGameSqlServer/VelreBex.sql" > "$RUN/database.log" 2>&1 &
+  echo $! > "$RUN/database.pid"
+  wait_port "$DB_PORT"
 }
 
 stop_all() {

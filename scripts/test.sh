@@ -6,6 +6,8 @@ build
 dotnet build "$ROOT/tests/VelreBex.Tests/VelreBex.Tests.csproj" -v q -nologo
 mkdir -p "$RUN"
 trap stop_all EXIT
+rm -f "$RUN/test.db"
+start_database "$RUN/test.db"
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 cd "$ROOT/tests/VelreBex.Tests/bin/Debug/net48"
-mono "$runner" VelreBex.Tests.dll -parallel none
+mono "$runner" VelreBex.Tests.dll -parallel none -appdomains required
