@@ -44,6 +44,43 @@ start_database() {
   wait_port "$DB_PORT"
 }
 
+# start_site: the FastCGI server of Mono for the web root, behind nginx on 127.0.0.1:$SITE_PORT
+start_site() {
+  local web="$ROOT/009_VelreBexWebGameWeb/src"
+  mkdir -p "$RUN/nginx/logs"
+  fastcgi-mono-server4 /applications=/:"$web" /socket=tcp:127.0.0.1:$FASTCGI_PORT /printlog=False \
+    > "$RUN/fastcgi.log" 2>&1 &
+  echo $! > "$RUN/fastcgi.pid"
+  cat > "$RUN/nginx/nginx.conf" <<CONF
+daemon off;
+worker_processes 1;
+pid $RUN/nginx/nginx.pid;
+error_log $RUN/nginx/logs/error.log;
+events { worker_connections 64; }
+http {
+  include /etc/nginx/mime.types;
+  access_log off;
+  client_max_body_size 20m;
+  server {
+    listen 127.0.0.1:$SITE_PORT;
+    root $web;
+    index default.html default.aspx;
+    location ~* (\.cs|\.config|\.asax|\.pdb)\$|^/bin/ { return 404; }
+    location ~* \.(aspx|ashx|axd)\$ {
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+      fastcgi_param PATH_INFO "";
+      fastcgi_pass 127.0.0.1:$FASTCGI_PORT;
+    }
+  }
+}
+CONF
+  nginx -p "$RUN/nginx" -c "$RUN/nginx/nginx.conf" &
+  echo $! > "$RUN/nginx.pid"
+  wait_port "$FASTCGI_PORT"
+  wait_port "$SITE_PORT"
+}
+
 stop_all() {
   for f in "$RUN"/*.pid; do
     [ -e "$f" ] && kill "$(cat "$f")" 2>/dev/null || true

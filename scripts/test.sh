@@ -8,6 +8,7 @@ mkdir -p "$RUN"
 trap stop_all EXIT
 rm -f "$RUN/test.db"
 start_database "$RUN/test.db"
+start_site
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 cd "$ROOT/tests/VelreBex.Tests/bin/Debug/net48"
 mono "$runner" VelreBex.Tests.dll -parallel none -appdomains required

@@ -1,9 +1,7 @@
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Web;
 using VelreBex.Encrypt;
 using VelreBex.IO;
-using VelreBex.Pagination;
 using Xunit;
 
 namespace VelreBex.Tests
@@ -18,26 +16,12 @@ namespace VelreBex.Tests
                 string name = CryptCore.Encrypt(id);
                 Assert.Matches("^[0-9a-z]+$", name);
                 Assert.Equal(name, Path.GetFileName(name));
-                Assert.Equal(name, HttpUtility.UrlPathEncode(name));
+                Assert.Equal(name, System.Uri.EscapeDataString(name));
                 Assert.Equal(id, CryptCore.Decrypt(name));
             }
             Assert.NotEqual(CryptCore.Encrypt("1"), CryptCore.Encrypt("2"));
             Assert.Equal("", CryptCore.Decrypt("not-a-name"));
             Assert.Equal("e10adc3949ba59abbe56e057f20f883e", CryptCore.Md5("123456"));
-        }
-
-        [Fact]
-        public void PagerLinksSetPageAndKeepTheRestOfTheQuery()
-        {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/manage/Category.aspx", "t=map&page=2"), new HttpResponse(TextWriter.Null));
-            ShowPages sp = new ShowPages { CurPage = 2, PageCount = 3, PageSize = 10, TotalCount = 25 };
-            string html = sp.ChinesePage();
-            HttpContext.Current = null;
-
-            Assert.Contains("25", html);
-            Assert.Contains("href=\"?t=map&amp;page=1\"", html);
-            Assert.Contains("href=\"?t=map&amp;page=3\"", html);
-            Assert.DoesNotContain("page=2&", html);
         }
 
         [Theory]

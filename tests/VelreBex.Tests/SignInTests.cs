@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.Linq;
+using VelreBex.Encrypt;
+using VelreBex.WebGame.Entity;
+using VelreBex.WebGame.Operation;
+using Xunit;
+
+namespace VelreBex.Tests
+{
+    public class SignInTests
+    {
+        static string NewAdmin(string password)
+        {
+            string name = "a" + System.Guid.NewGuid().ToString("N").Substring(0, 10);
+            new D_Admin().Insert(new D_AdminEntity { UserName = name, UserPwd = CryptCore.Md5(password), UserPower = true, LastIp = "" });
+            return name;
+        }
+
+        static string SignIn(Site site, string name, string password)
+        {
+            site.Get("/manage/login.aspx");
+            return site.PostBack("/manage/login.aspx", "btnSubmit", new Dictionary<string, string> { { "UserName", name }, { "UserPwd", password }, { "ValidCode", "" } });
+        }
+
+        [Fact]
+        public void AnAdministratorSignsInSeesTheShellAndSignsOut()
+        {
+            string name = NewAdmin("secret");
+            Site site = new Site();
+            Assert.Contains("登录成功", SignIn(site, name, "secret"));
+            string token = new D_Admin().GetD_AdminEntity(name).TempPwd;
+            Assert.Equal(32, token.Length);
+
+            string shell = site.Get("/manage/default.aspx");
+            Assert.Contains("TorrolinMain", shell);
+            Assert.Contains("AdminLogout()", shell);
+            Assert.DoesNotContain("您未登录", shell);
+
+            site.Get("/manage/login.aspx?action=logout");
+            Assert.Equal("", new D_Admin().GetD_AdminEntity(name).TempPwd);
+            shell = site.Get("/manage/default.aspx");
+            Assert.Contains("您未登录", shell);
+            Assert.DoesNotContain("TorrolinMain", shell);
+        }
+
+        [Fact]
+        public void UnknownUsersAndWrongPasswordsAreTurnedAway()
+        {
+            string name = NewAdmin("secret");
+            Assert.Contains("无此用户", SignIn(new Site(), name + "x", "secret"));
+            Site site = new Site();
+            Assert.Contains("密码错误", SignIn(site, name, "wrong"));
+            Assert.Equal("", new D_Admin().GetD_AdminEntity(name).TempPwd);
+            Assert.Contains("您未登录", site.Get("/manage/default.aspx"));
+        }
+
+        [Fact]
+        public void TheShellWantsAValidSignInCookie()
+        {
+            string name = NewAdmin("secret");
+            Site forged = new Site();
+            forged.Cookies.Add(new System.Uri(Site.Root), new System.Net.Cookie("TorrolinAdmin", "UserName=" + name + "&TempPwd=guess", "/"));
+            Assert.DoesNotContain("TorrolinMain", forged.Get("/manage/default.aspx"));
+
+            Site site = new Site();
+            SignIn(site, name, "secret");
+            Site other = new Site();
+            foreach (System.Net.Cookie cookie in site.Cookies.GetCookies(new System.Uri(Site.Root)))
+                other.Cookies.Add(new System.Uri(Site.Root), cookie);
+            Assert.Contains("TorrolinMain", other.Get("/manage/default.aspx"));
+        }
+
+        [Fact]
+        public void TheValidationCodeIsAnImage()
+        {
+            Site site = new Site();
+            site.Get("/aspx/validcode.aspx");
+            Assert.Equal("image/png", site.Last.Content.Headers.ContentType.MediaType);
+            byte[] png = site.Last.Content.ReadAsByteArrayAsync().Result;
+            Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, png.Take(4).ToArray());
+            Assert.Matches("^[0-9]{4}$", site.Cookies.GetCookies(new System.Uri(Site.Root))["ValidCode"].Value);
+        }
+    }
+}
