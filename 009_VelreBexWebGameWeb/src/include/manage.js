@@ -16,7 +16,8 @@ var VelreBexManage = {
     }
 };
 
-// The submit buttons call this: every field with the class "required" must be filled in.
+// The submit buttons call this: every field with the class "required" must be filled in, and
+// a Confirm field must repeat UserPwd.
 function PageValid() {
     var fields = document.getElementsByTagName('*');
     for (var i = 0; i < fields.length; i++) {
@@ -26,5 +27,29 @@ function PageValid() {
             return false;
         }
     }
+    var confirm = document.getElementById('Confirm'), password = document.getElementById('UserPwd');
+    if (confirm && password && confirm.value != password.value) {
+        alert('两次输入的密码不一致');
+        confirm.focus();
+        return false;
+    }
     return true;
 }
+
+// The lists: each row's checkbox calls game.checkdels(), the "delete selected" link game.dels().
+var game = {
+    ids: ',',
+    checkdels: function () {
+        var boxes = document.getElementsByName('checkme');
+        game.ids = ',';
+        for (var i = 0; i < boxes.length; i++)
+            if (boxes[i].checked) game.ids += boxes[i].value + ',';
+    },
+    // goes to ?action=dels&i=,3,5, keeping the list's t= (the pages put a 0 on each end)
+    dels: function () {
+        if (game.ids == ',') { alert('请先选择要删除的记录'); return; }
+        if (!confirm('确认删除所选记录 ?')) return;
+        var t = location.search.match(/[?&]t=([^&]*)/);
+        location.href = '?' + (t ? 't=' + t[1] + '&' : '') + 'action=dels&i=' + game.ids;
+    }
+};

@@ -139,7 +139,7 @@ namespace VelreBex.WebGame.Web.manage
             Entity.D_CategoryEntity _entity = new Operation.D_Category().GetD_CategoryEntity(_id, TableName);
             if (_entity == null) return;
             ClassName.Text = _entity.ClassName;
-            State.SelectedValue = _entity.State.ToString();
+            State.SelectedValue = _entity.State ? "1" : "0";
             FileName.Text = _entity.FileName;
 
             if (_id < KeepNum)

@@ -37,12 +37,12 @@ namespace VelreBex.WebGame.Web.manage
 
             sb.Append("<tr>");
             sb.Append("<td class=\"t\">QQ:</td>");
-            sb.Append("<td>"+HttpUtility.HtmlEncode(_entity.ByName)+"</td>");
+            sb.Append("<td>"+HttpUtility.HtmlEncode(_entity.TencentQQ)+"</td>");
             sb.Append("</tr>");
 
             sb.Append("<tr>");
             sb.Append("<td class=\"t\">传奇名称:</td>");
-            sb.Append("<td><a href=\"" + LinkUrl(_entity.MirUrl) + "\" target=\"_blank\">"+HttpUtility.HtmlEncode(_entity.ByName)+"</a></td>");
+            sb.Append("<td><a href=\"" + LinkUrl(_entity.MirUrl) + "\" target=\"_blank\">"+HttpUtility.HtmlEncode(_entity.MirName)+"</a></td>");
             sb.Append("</tr>");
 
             sb.Append("<tr>");

@@ -119,7 +119,7 @@ namespace VelreBex.WebGame.Web.manage
                 sb.Append("\n\t\t<td>" + model.Mobile + "</td>");
                 sb.Append("\n\t\t<td>" + model.Telphone + "</td>");
                 sb.Append("\n\t\t<td>" + model.Fax + "</td>");
-                sb.Append("\n\t\t<td>" + model.Mobile + "</td>");
+                sb.Append("\n\t\t<td>" + model.Msn + "</td>");
                 sb.Append("\n\t\t<td style=\"width:50px;text-align:center\"><a href=\"?action=edit&i=" + model.Id + "\" ><img src=\"themes/blue/edit.gif\" alt=\"修改此条\" title=\"修改此条\" /></a> <a onclick=\"javascript:if(!confirm('确认删除此条 ?')) return; else this.setAttribute('href','?action=del&i=" + model.Id + "');\" class=\"hand\"><img src=\"themes/blue/del.gif\" alt=\"删除此条\" title=\"删除此条\" /></a></td>");
                 sb.Append("</tr>");
             }
