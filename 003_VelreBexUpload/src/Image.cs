@@ -392,7 +392,7 @@ namespace VelreBex.Upload
 				string DayDir=dt.Day.ToString();
 				string HourDir=dt.Hour.ToString();
 				string MinuteDH=dt.Minute.ToString();
-				string WorkingDirectory=dt.ToString("\\\\yyyyMMdd");
+				string WorkingDirectory=System.IO.Path.DirectorySeparatorChar + dt.ToString("yyyyMMdd");
 				//建立相应的文件夹
 				System.IO.Directory.CreateDirectory(BasicDirectory + WorkingDirectory);
 				return WorkingDirectory;
@@ -410,7 +410,7 @@ namespace VelreBex.Upload
 			try
 			{
 				DateTime dt=System.DateTime.Now;
-				return dt.ToString("\\\\yyyyMMddhhmmssffff") + Randomization(2) + ".jpg";
+				return System.IO.Path.DirectorySeparatorChar + dt.ToString("yyyyMMddhhmmssffff") + Randomization(2) + ".jpg";
 			}
 			catch
 			{
@@ -426,7 +426,7 @@ namespace VelreBex.Upload
 				int index=fileName.LastIndexOf(".");
 				string extension=fileName.Substring(index,fileName.Length - index);
 				DateTime dt=System.DateTime.Now;
-				return dt.ToString("\\\\yyyyMMddhhmmssffff") + Randomization(2) + extension;
+				return System.IO.Path.DirectorySeparatorChar + dt.ToString("yyyyMMddhhmmssffff") + Randomization(2) + extension;
 			}
 			catch
 			{
