@@ -178,7 +178,7 @@ namespace VelreBex.IO
 			// Each page link target is the encrypted page number plus .html, appended directly to
 			// filepath.
 			if (_CurPage > 1)
-                _outString.Append("<a href=\"" + _FilePath + "1GfwL9TQCqJ05pLFqBqFPN===.html\" title=\"首页\"><<</a> <a href=\"" + _FilePath + CryptCore.Encrypt((_CurPage - 1).ToString()) + ".html\" title=\"上一页\"><</a> ");
+                _outString.Append("<a href=\"" + _FilePath + CryptCore.Encrypt("1") + ".html\" title=\"首页\"><<</a> <a href=\"" + _FilePath + CryptCore.Encrypt((_CurPage - 1).ToString()) + ".html\" title=\"上一页\"><</a> ");
 			for (int i = _MidPage; i <= _MaxPage; i++)
                 _outString.Append((_CurPage != i) ? "<a href=\"" + _FilePath + CryptCore.Encrypt(i.ToString()) + ".html\" title=\"第" + i + "页\">" + i + "</a> " : "<a class=\"curr\">" + i + "</a> ");
 			if (_PageCount > _CurPage)

@@ -36,6 +36,7 @@ namespace VelreBex.Tests
             Assert.Equal(first.ToString(), numbers[0].Groups[1].Value + numbers[0].Groups[2].Value);
             Assert.Equal(last.ToString(), numbers[9].Groups[1].Value + numbers[9].Groups[2].Value);
             Assert.Contains("/news/" + CryptCore.Encrypt((current + 1).ToString()) + ".html", html);
+            Assert.Contains("/news/" + CryptCore.Encrypt("1") + ".html\" title=\"首页\"", html);
         }
     }
 }

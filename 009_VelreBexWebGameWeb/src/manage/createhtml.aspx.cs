@@ -330,7 +330,7 @@ namespace VelreBex.WebGame.Web.manage
 			{
 				strHtml.Append("<tr >");
 				strHtml.Append("<td class=\"c\"><img src=\"" + pEntity.Picture + "\" /></td>");
-				strHtml.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >111111</td>");
+				strHtml.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >" + pEntity.Attributes + "</td>");
 				strHtml.Append("</tr>");
 				strHtml.Append("<tr >");
 				strHtml.Append("<td class=\"t\" valign=\"top\">" + pEntity.Property + "</td>");
@@ -648,7 +648,7 @@ namespace VelreBex.WebGame.Web.manage
 					strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? cEntity.Id.ToString() : cEntity.FileName);
 					// The category folder here uses the plain Id, not the encrypted one, as the
 					// directory name. It must match the folder created in the loop below.
-					strNav.Append("<p class=\"b\"><a href=\"" + strUrl + "/1GfwL9TQCqJ05pLFqBqFPN===.html\">" + cEntity.ClassName + "</a></p>");
+					strNav.Append("<p class=\"b\"><a href=\"" + strUrl + "/" + CryptCore.Encrypt("1") + ".html\">" + cEntity.ClassName + "</a></p>");
 				}
 
 				//全部分类
@@ -669,7 +669,7 @@ namespace VelreBex.WebGame.Web.manage
 
 				}
 
-				LiterInfo.Text = "生成成功,存放于目录: <a href=\"" + savepath + "1GfwL9TQCqJ05pLFqBqFPN===.html\" target=\"_blank\" title=\"点此查看\"> " + savepath + "</a>";
+				LiterInfo.Text = "生成成功,存放于目录: <a href=\"" + savepath + CryptCore.Encrypt("1") + ".html\" target=\"_blank\" title=\"点此查看\"> " + savepath + "</a>";
 				#endregion
 			}
 			else
@@ -807,7 +807,7 @@ namespace VelreBex.WebGame.Web.manage
 					strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? cEntity.Id.ToString() : cEntity.FileName);
 					// Same folder rule as the info nav: plain Id or FileName, matching the folder
 					// created below.
-					strNav.Append("<p class=\"b\"><a href=\"" + strUrl + "/1GfwL9TQCqJ05pLFqBqFPN===.html\">" + cEntity.ClassName + "</a></p>");
+					strNav.Append("<p class=\"b\"><a href=\"" + strUrl + "/" + CryptCore.Encrypt("1") + ".html\">" + cEntity.ClassName + "</a></p>");
 				}
 
 				//全部分类
@@ -824,7 +824,7 @@ namespace VelreBex.WebGame.Web.manage
 
 				}
 
-				LiterPicture.Text = "生成成功,存放于目录: <a href=\"" + savepath + "1GfwL9TQCqJ05pLFqBqFPN===.html\" target=\"_blank\" title=\"点此查看\"> " + savepath + "</a>";
+				LiterPicture.Text = "生成成功,存放于目录: <a href=\"" + savepath + CryptCore.Encrypt("1") + ".html\" target=\"_blank\" title=\"点此查看\"> " + savepath + "</a>";
 				#endregion
 			}
 			else
