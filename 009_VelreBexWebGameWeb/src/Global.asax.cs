@@ -27,6 +27,16 @@ namespace VelreBex.WebGame.Web
         }
 
 
+        /// <summary>
+        /// /map/{id}.aspx and /property/{id}.aspx are served by aspx/map.aspx and aspx/property.aspx with i={id}.
+        /// </summary>
+        protected void Application_BeginRequest(object sender, EventArgs e)
+        {
+            System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(Request.Path, "^/(map|property)/([^/]+)\\.aspx$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (m.Success)
+                Context.RewritePath("/aspx/" + m.Groups[1].Value.ToLower() + ".aspx", "", "i=" + m.Groups[2].Value);
+        }
+
         protected void Application_End(object sender, EventArgs e)
         {
 

@@ -38,7 +38,7 @@ namespace VelreBex.WebGame.Web.aspx
             {
                 rowHtml.Append("<tr >");
                 rowHtml.Append("<td class=\"c\"><img src=\"" + dentity.Picture + "\" /></td>");
-                rowHtml.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >111111</td>" );
+                rowHtml.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >" + dentity.Attributes + "</td>" );
                 rowHtml.Append("</tr>");
                 rowHtml.Append("<tr >");
                 rowHtml.Append("<td class=\"t\" valign=\"top\">"+dentity.Property+"</td>" );

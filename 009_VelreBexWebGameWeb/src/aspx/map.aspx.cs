@@ -50,7 +50,7 @@ namespace VelreBex.WebGame.Web.aspx
             {
                 sb.Append("<tr >");
                 sb.Append("<td class=\"c\"><img src=\"" + _item.Picture + "\" /></td>");
-                sb.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >111111</td>");
+                sb.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >" + _item.Attributes + "</td>");
                 sb.Append("</tr>");
                 sb.Append("<tr >");
                 sb.Append("<td class=\"t\" valign=\"top\">" + _item.Property + "</td>");

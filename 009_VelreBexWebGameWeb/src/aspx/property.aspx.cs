@@ -52,7 +52,7 @@ namespace VelreBex.WebGame.Web.aspx
             {
                 html.Append("<tr >");
 		        html.Append("<td class=\"c\"><img src=\""+file.Picture+"\" /></td>");
-		        html.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >111111</td>");
+		        html.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >"+file.Attributes+"</td>");
 	            html.Append("</tr>");
 		        html.Append("<tr >");
                 html.Append("<td class=\"t\" valign=\"top\">"+file.Property+"</td>");
