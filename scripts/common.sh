@@ -6,7 +6,7 @@ SITE_PORT=8080
 FASTCGI_PORT=9000
 DB_PORT=14330
 RUN="$ROOT/.run"
-export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 install_missing() {
   local need=""
@@ -63,6 +63,7 @@ http {
   client_max_body_size 20m;
   server {
     listen 127.0.0.1:$SITE_PORT;
+    charset utf-8;
     root $web;
     index default.html default.aspx;
     location ~* (\.cs|\.config|\.asax|\.pdb)\$|^/bin/ { return 404; }

@@ -72,7 +72,8 @@ namespace VelreBex.Tests
             Assert.Contains(">attr" + name + "m<", page);
             Assert.Contains(">" + name + "m<", page);
             Assert.Contains("src=\"/p/" + name + "p.gif\"", page);
-            Assert.Contains("<meta name=\"keywords\"", page);
+            // Global loaded the site settings at start: the meta tags carry their keywords.
+            Assert.Contains("<meta name=\"keywords\" content=\"" + new D_Configure().GetD_ConfigureEntity(1).KeyWords + ",", page);
             Assert.Contains(name + "m", Read("/HtmlFiles/monster/default.html"));
             LinksLeadToWrittenFiles("/HtmlFiles/monster/");
         }
