@@ -9,6 +9,7 @@ trap stop_all EXIT
 rm -f "$RUN/test.db"
 start_database "$RUN/test.db"
 start_site
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
+runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 cd "$ROOT/tests/VelreBex.Tests/bin/Debug/net48"
 mono "$runner" VelreBex.Tests.dll -parallel none -appdomains required
