@@ -93,7 +93,16 @@ class Database
             else p[d.Key] = d.Value;
         }
         lock (gate)
-            return Run(name, p);
+        {
+            try
+            {
+                return Run(name, p);
+            }
+            catch (SqliteException e)
+            {
+                throw new SqlError(e.Message);
+            }
+        }
     }
 
     Outcome Run(string name, Dictionary<string, object> p)
@@ -112,11 +121,11 @@ class Database
             case "d_pagination":
                 {
                     int page = Math.Max(1, Convert.ToInt32(p["CurrPage"])), size = Convert.ToInt32(p["PageSize"]);
+                    if (size == 0) throw new SqlError("Divide by zero error encountered.");
                     string order = Text(p, "OrderBy").Trim() == "" ? Text(p, "PKey") : Text(p, "OrderBy");
                     string from = " FROM " + Table(p["TableName"]) + " WHERE 1=1 " + Text(p, "Condition");
                     Outcome outcome = Query("SELECT " + Text(p, "FieldList", "*") + from + " ORDER BY " + order + " LIMIT " + size + " OFFSET " + (page - 1) * size, p);
                     int count = Convert.ToInt32(new SqliteCommand("SELECT COUNT(*)" + from, connection).ExecuteScalar());
-                    if (size == 0) throw new SqlError("Divide by zero error encountered.");
                     var totals = new ResultSet { Names = { "RecordCount", "PageCount" }, Types = { 'i', 'i' } };
                     totals.Rows.Add(new object[] { count, (count + size - 1) / size });
                     outcome.Sets.Add(totals);
@@ -135,8 +144,8 @@ class Database
             case "d_category_create":
             case "d_category_update":
                 // A FileName that another category of the table already has is refused: no row changes.
-                if (Text(p, "FileName") != "" && new SqliteCommand("SELECT COUNT(*) FROM " + Table(p["TableName"]) + " WHERE FileName = @FileName AND Id <> @Id", connection)
-                    { Parameters = { new SqliteParameter("@FileName", p["FileName"]), new SqliteParameter("@Id", p.TryGetValue("Id", out object id) ? id : 0) } }.ExecuteScalar() is long n && n > 0)
+                if (Text(p, "FileName") != "" && (long)Command("SELECT COUNT(*) FROM " + Table(p["TableName"]) + " WHERE FileName = @FileName"
+                    + (p.ContainsKey("Id") ? " AND Id <> @Id" : ""), p).ExecuteScalar() > 0)
                     return new Outcome { Changed = 0, Command = name.EndsWith("Create", StringComparison.OrdinalIgnoreCase) ? Insert : Update };
                 break;
         }
@@ -192,30 +201,23 @@ class Database
     Outcome Query(string sql, Dictionary<string, object> p)
     {
         var set = new ResultSet();
-        try
+        using (SqliteDataReader reader = Command(sql, p).ExecuteReader())
         {
-            using (SqliteDataReader reader = Command(sql, p).ExecuteReader())
+            for (int i = 0; i < reader.FieldCount; i++)
+                set.Names.Add(reader.GetName(i));
+            while (reader.Read())
             {
-                for (int i = 0; i < reader.FieldCount; i++)
-                    set.Names.Add(reader.GetName(i));
-                while (reader.Read())
-                {
-                    if (set.Types.Count == 0)
-                        for (int i = 0; i < reader.FieldCount; i++)
-                            set.Types.Add(TypeOf(reader.GetDataTypeName(i)));
-                    var row = new object[reader.FieldCount];
-                    for (int i = 0; i < row.Length; i++)
-                        row[i] = reader.IsDBNull(i) ? null : Value(set.Types[i], reader.GetValue(i));
-                    set.Rows.Add(row);
-                }
                 if (set.Types.Count == 0)
                     for (int i = 0; i < reader.FieldCount; i++)
-                        set.Types.Add(TypeOf(Declared(reader, i)));
+                        set.Types.Add(TypeOf(reader.GetDataTypeName(i)));
+                var row = new object[reader.FieldCount];
+                for (int i = 0; i < row.Length; i++)
+                    row[i] = reader.IsDBNull(i) ? null : Value(set.Types[i], reader.GetValue(i));
+                set.Rows.Add(row);
             }
-        }
-        catch (SqliteException e)
-        {
-            throw new SqlError(e.Message);
+            if (set.Types.Count == 0)
+                for (int i = 0; i < reader.FieldCount; i++)
+                    set.Types.Add(TypeOf(Declared(reader, i)));
         }
         var outcome = new Outcome();
         outcome.Sets.Add(set);
