@@ -11,11 +11,6 @@ namespace VelreBex.Tests
     /// <summary>The back-office pages over HTTP, posting back as a browser does.</summary>
     public class BackOfficeTests
     {
-        static string Marker()
-        {
-            return "t" + System.Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
         /// <summary>Opens the form at path and submits it with the fields given.</summary>
         static string Submit(Site site, string path, Dictionary<string, string> fields)
         {
@@ -27,7 +22,7 @@ namespace VelreBex.Tests
         public void AdministratorsAreAddedListedEditedSwitchedAndDeleted()
         {
             Site site = new Site();
-            string name = Marker();
+            string name = Site.Marker();
             Assert.Contains("添加成功", Submit(site, "/manage/admin.aspx?action=add", new Dictionary<string, string> {
                 { "UserName", name }, { "UserPwd", "one" }, { "Confirm", "one" }, { "UserPower", "1" } }));
             D_AdminEntity admin = new D_Admin().GetD_AdminEntity(name);
@@ -72,7 +67,7 @@ namespace VelreBex.Tests
         public void CategoriesOfEachKindAreAddedListedAndEdited(string type, string table)
         {
             Site site = new Site();
-            string name = Marker();
+            string name = Site.Marker();
             Assert.Contains("添加成功", Submit(site, "/manage/Category.aspx?t=" + type + "&action=add", new Dictionary<string, string> {
                 { "ClassName", name }, { "FileName", name }, { "State", "1" } }));
             Assert.Contains("添加失败", Submit(site, "/manage/Category.aspx?t=" + type + "&action=add", new Dictionary<string, string> {
@@ -95,7 +90,7 @@ namespace VelreBex.Tests
         public void CategoriesBelowKeepNumAreNotDeletedAndThePagerKeepsTheirKind()
         {
             Site site = new Site();
-            string name = Marker();
+            string name = Site.Marker();
             for (int i = 0; i < 8; i++)
                 new D_Category().Insert(new D_CategoryEntity { ClassName = name + i, State = true, ICO = "", FileName = "", TableName = "D_PropertyCategory" });
             IList rows = new D_Category().GetD_CategoryList(new Condition { TableName = "D_PropertyCategory", OrderBy = "Id" });
@@ -117,7 +112,7 @@ namespace VelreBex.Tests
         public void SiteSettingsAreSavedAndReadBack()
         {
             Site site = new Site();
-            string name = Marker();
+            string name = Site.Marker();
             Assert.Contains("提交成功", Submit(site, "/manage/configure.aspx", new Dictionary<string, string> { { "WebSiteName", name }, { "Visitors", "12" } }));
             Assert.Contains("value=\"" + name + "\"", site.Get("/manage/configure.aspx"));
             D_ConfigureEntity settings = new D_Configure().GetD_ConfigureEntity(1);
@@ -129,7 +124,7 @@ namespace VelreBex.Tests
         public void AMessageIsReviewedReadAnsweredAndDeleted()
         {
             Site site = new Site();
-            string name = Marker();
+            string name = Site.Marker();
             new D_Message().Insert(new D_MessageEntity { ByName = name, MirName = "mir" + name, TencentQQ = "10001", Content = "hi" });
             D_MessageEntity message = (D_MessageEntity)new D_Message().GetD_MessageList(new Condition { Conditions = " And ByName='" + name + "'" })[0];
 
@@ -151,7 +146,7 @@ namespace VelreBex.Tests
         public void AServiceContactIsAddedEditedAndDeleted()
         {
             Site site = new Site();
-            string name = Marker();
+            string name = Site.Marker();
             Assert.Contains("添加成功", Submit(site, "/manage/service.aspx?action=add", new Dictionary<string, string> {
                 { "Titles", name }, { "QQ", "123" }, { "Msn", "m@" + name } }));
             Assert.Contains("<td>m@" + name + "</td>", site.Get("/manage/service.aspx"));
@@ -166,7 +161,7 @@ namespace VelreBex.Tests
         public void SongsAreWrittenToTheMusicList()
         {
             Site site = new Site();
-            string name = Marker();
+            string name = Site.Marker();
             Assert.Contains("添加成功", Submit(site, "/manage/music.aspx?action=add", new Dictionary<string, string> {
                 { "Title", name }, { "Singer", "singer" }, { "FilePath", "/music/" + name + ".mp3" } }));
             string xml = site.Get("/FlashMusic/musiclist.xml");

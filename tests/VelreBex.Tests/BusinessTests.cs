@@ -15,11 +15,6 @@ namespace VelreBex.Tests
     /// </summary>
     public class BusinessTests
     {
-        static string Marker()
-        {
-            return "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
         static object Call(object target, string method, params object[] args)
         {
             try
@@ -51,7 +46,7 @@ namespace VelreBex.Tests
         {
             object op = Activator.CreateInstance(Type.GetType("VelreBex.WebGame.Operation." + kind + ", VelreBex.WebGame.Operation"));
             Type entityType = Type.GetType("VelreBex.WebGame.Entity." + kind + "Entity, VelreBex.WebGame.Entity");
-            string marker = Marker();
+            string marker = Site.Marker();
             for (int i = 1; i <= 3; i++)
             {
                 object entity = Activator.CreateInstance(entityType);
@@ -87,7 +82,7 @@ namespace VelreBex.Tests
         public void AdminIsFoundByNameAndItsPowerAndTokenSwitch()
         {
             D_Admin op = new D_Admin();
-            string name = Marker();
+            string name = Site.Marker();
             op.Insert(new D_AdminEntity { UserName = name, UserPwd = "pwd", UserPower = false });
             D_AdminEntity admin = op.GetD_AdminEntity(name);
             Assert.Equal("pwd", admin.UserPwd);
@@ -99,7 +94,7 @@ namespace VelreBex.Tests
             Assert.False(op.GetD_AdminEntity(admin.Id).UserPower);
             Assert.Equal(1, op.UpdateTempPwd(new D_AdminEntity { Id = admin.Id, TempPwd = "token" }));
             Assert.Equal("token", op.GetD_AdminEntity(name).TempPwd);
-            Assert.Null(op.GetD_AdminEntity(Marker()));
+            Assert.Null(op.GetD_AdminEntity(Site.Marker()));
             Assert.Equal(0, op.Del(0));
         }
 
@@ -107,7 +102,7 @@ namespace VelreBex.Tests
         public void MessageIsSwitchedReviewedAndAnswered()
         {
             D_Message op = new D_Message();
-            string name = Marker();
+            string name = Site.Marker();
             op.Insert(new D_MessageEntity { ByName = name, Content = "hello" });
             D_MessageEntity message = (D_MessageEntity)op.GetD_MessageList(new Condition { Conditions = " And ByName='" + name + "'" })[0];
             Assert.False(message.State);
@@ -130,7 +125,7 @@ namespace VelreBex.Tests
         public void CategoriesLiveInTheTableTheyNameAndRefuseATakenFileName()
         {
             D_Category op = new D_Category();
-            string name = Marker();
+            string name = Site.Marker();
             Assert.Equal(1, op.Insert(new D_CategoryEntity { ClassName = name, State = true, ICO = "", FileName = name, TableName = "D_NewsGategory" }));
             Assert.Equal(0, op.Insert(new D_CategoryEntity { ClassName = "again", State = true, ICO = "", FileName = name, TableName = "D_NewsGategory" }));
             Assert.Equal(1, op.Insert(new D_CategoryEntity { ClassName = name, State = false, ICO = "", FileName = "", TableName = "D_NewsGategory" }));
@@ -161,7 +156,7 @@ namespace VelreBex.Tests
         public void PropertyRowsLiveInTheTableTheyName()
         {
             D_property op = new D_property();
-            string name = Marker();
+            string name = Site.Marker();
             foreach (string table in new[] { "D_Map", "D_Monster", "D_Blackart", "D_Property" })
                 Assert.Equal(1, op.Insert(new D_propertyEntity { Property = name, Picture = "p.gif", Attributes = "a", ClassName = "c", ClassId = 42, TableName = table }));
             Assert.Equal(1, op.Insert(new D_propertyEntity { Property = name + "2", Attributes = "b", ClassId = 42, TableName = "D_Monster" }));

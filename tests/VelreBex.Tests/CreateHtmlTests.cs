@@ -14,13 +14,6 @@ namespace VelreBex.Tests
     /// <summary>manage/createhtml.aspx over HTTP: each button writes its static pages from the templates.</summary>
     public class CreateHtmlTests
     {
-        static readonly string WebRoot = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../009_VelreBexWebGameWeb/src"));
-
-        static string Marker()
-        {
-            return "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
         static string Click(string button)
         {
             Site site = new Site();
@@ -30,20 +23,20 @@ namespace VelreBex.Tests
 
         static string Read(string path)
         {
-            return File.ReadAllText(WebRoot + Regex.Replace(path, "/+", "/"));
+            return File.ReadAllText(Site.WebRoot + Regex.Replace(path, "/+", "/"));
         }
 
         /// <summary>Every link in the pages under folder that leads into it names a file that was written.</summary>
         static void LinksLeadToWrittenFiles(string folder)
         {
             int links = 0;
-            foreach (string file in Directory.GetFiles(WebRoot + folder, "*.html", SearchOption.AllDirectories).Concat(new[] { WebRoot + "/default.html" }).Where(File.Exists))
+            foreach (string file in Directory.GetFiles(Site.WebRoot + folder, "*.html", SearchOption.AllDirectories).Concat(new[] { Site.WebRoot + "/default.html" }).Where(File.Exists))
                 foreach (Match m in Regex.Matches(File.ReadAllText(file), "href=\"(/[^\"]+)\""))
                 {
                     string target = Regex.Replace(m.Groups[1].Value, "/+", "/");
                     if (!target.StartsWith(folder)) continue;
                     links++;
-                    Assert.True(File.Exists(WebRoot + target), file + " links to " + target + ", which was not written");
+                    Assert.True(File.Exists(Site.WebRoot + target), file + " links to " + target + ", which was not written");
                 }
             Assert.True(links > 0);
         }
@@ -62,7 +55,7 @@ namespace VelreBex.Tests
         [Fact]
         public void MapsAndMonstersArePagedByCategory()
         {
-            string name = Marker();
+            string name = Site.Marker();
             int id = NewCategory("D_MapCategory", name, "");
             NewProperty("D_Monster", id, name + "m");
             NewProperty("D_Map", id, name + "p");
@@ -81,7 +74,7 @@ namespace VelreBex.Tests
         [Fact]
         public void SkillsEquipmentAndFormulasArePagedByCategory()
         {
-            string name = Marker();
+            string name = Site.Marker();
             int blackart = NewCategory("D_BlackartCategory", name, name + "b");
             NewProperty("D_Blackart", blackart, name + "s");
             int property = NewCategory("D_PropertyCategory", name, "");
@@ -114,7 +107,7 @@ namespace VelreBex.Tests
         [Fact]
         public void NewsListsArePagedAndLeadToTheirDetails()
         {
-            string name = Marker();
+            string name = Site.Marker();
             int id = NewCategory("D_NewsGategory", name, "");
             for (int i = 0; i < 12; i++)
                 new D_News().Insert(new D_NewsEntity { NewsTitle = name + i, Content = "content" + name + i, FileName = "", ClassName = name, ClassId = id, State = true });
@@ -136,7 +129,7 @@ namespace VelreBex.Tests
         [Fact]
         public void PicturesArePagedByCategory()
         {
-            string name = Marker();
+            string name = Site.Marker();
             int id = NewCategory("D_PicturesCategory", name, name);
             new D_Pictures().Insert(new D_PicturesEntity { Title = name, PicUrl = "/pic/" + name + ".jpg", ClassId = id, ClassName = name });
             Assert.Contains("生成成功", Click("CreatePicture"));
@@ -148,7 +141,7 @@ namespace VelreBex.Tests
         [Fact]
         public void TheHomePageGathersTheNewestRecords()
         {
-            string name = Marker();
+            string name = Site.Marker();
             new D_Downs().Insert(new D_DownsEntity { Titles = name + "download", FileUrl = "/d/" + name + ".zip" });
             new D_Ads().Insert(new D_AdsEntity { Titles = name, PicUrl = "/ad/" + name + ".jpg" });
             new D_Service().Insert(new D_ServiceEntity { Titles = name, QQ = "777" });
@@ -169,15 +162,15 @@ namespace VelreBex.Tests
         [Fact]
         public void ATemplateWithoutMetasIsRefusedAndWritesNothing()
         {
-            string template = WebRoot + "/templates/map.html";
+            string template = Site.WebRoot + "/templates/map.html";
             string original = File.ReadAllText(template);
             try
             {
                 File.WriteAllText(template, original.Replace("$Metas$", ""));
-                if (Directory.Exists(WebRoot + "/HtmlFiles/monster"))
-                    Directory.Delete(WebRoot + "/HtmlFiles/monster", true);
+                if (Directory.Exists(Site.WebRoot + "/HtmlFiles/monster"))
+                    Directory.Delete(Site.WebRoot + "/HtmlFiles/monster", true);
                 Assert.Contains("盗版用户", Click("CreateMonster"));
-                Assert.False(Directory.Exists(WebRoot + "/HtmlFiles/monster"));
+                Assert.False(Directory.Exists(Site.WebRoot + "/HtmlFiles/monster"));
             }
             finally
             {

@@ -13,7 +13,7 @@ namespace VelreBex.Tests
         [Fact]
         public void ACategoryLinkShowsItsMonstersAndMaps()
         {
-            string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string name = Site.Marker();
             new D_Category().Insert(new D_CategoryEntity { ClassName = name, State = true, ICO = "", FileName = "", TableName = "D_MapCategory" });
             int id = ((D_CategoryEntity)new D_Category().GetD_CategoryList(new Condition { TableName = "D_MapCategory", Conditions = " And ClassName='" + name + "'" })[0]).Id;
             new D_property().Insert(new D_propertyEntity { Property = name + "m", Picture = "/m.gif", Attributes = "attr" + name, ClassId = id, TableName = "D_Monster" });
@@ -41,7 +41,7 @@ namespace VelreBex.Tests
         [Fact]
         public void TheSkillsOfAClassAreListed()
         {
-            string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string name = Site.Marker();
             new D_property().Insert(new D_propertyEntity { Property = name, Picture = "/s.gif", Attributes = "attr" + name, ClassId = 4242, TableName = "D_Blackart" });
             string page = new Site().Get("/aspx/blackart.aspx?i=4242");
             Assert.Contains(">" + name + "</td>", page);

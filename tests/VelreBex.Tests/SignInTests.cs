@@ -11,7 +11,7 @@ namespace VelreBex.Tests
     {
         static string NewAdmin(string password)
         {
-            string name = "a" + System.Guid.NewGuid().ToString("N").Substring(0, 10);
+            string name = Site.Marker();
             new D_Admin().Insert(new D_AdminEntity { UserName = name, UserPwd = CryptCore.Md5(password), UserPower = true, LastIp = "" });
             return name;
         }

@@ -12,10 +12,18 @@ namespace VelreBex.Tests
     public class Site
     {
         public const string Root = "http://127.0.0.1:8080";
+        /// <summary>The web root on disk, beside the test assembly's build folder.</summary>
+        public static readonly string WebRoot = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../009_VelreBexWebGameWeb/src"));
         public readonly CookieContainer Cookies = new CookieContainer();
         readonly HttpClient client;
         string lastPage = "";
         public HttpResponseMessage Last;
+
+        /// <summary>A name no other test uses, so that records put in by the tests don't meet.</summary>
+        public static string Marker()
+        {
+            return "t" + System.Guid.NewGuid().ToString("N").Substring(0, 10);
+        }
 
         public Site()
         {

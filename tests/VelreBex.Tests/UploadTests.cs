@@ -16,8 +16,6 @@ namespace VelreBex.Tests
     /// <summary>The upload control's pages and manage/ads.aspx over HTTP.</summary>
     public class UploadTests
     {
-        static readonly string WebRoot = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../009_VelreBexWebGameWeb/src"));
-
         static byte[] BluePng()
         {
             using (Bitmap image = new Bitmap(200, 100))
@@ -62,10 +60,10 @@ namespace VelreBex.Tests
             string answer;
             string source = Upload(BluePng(), "image/png", out answer)[0];
             Assert.Matches("^/UploadFiles/+\\d{8}/\\d+\\.png$", source);
-            Assert.True(File.Exists(WebRoot + source));
+            Assert.True(File.Exists(Site.WebRoot + source));
 
             Site site = new Site();
-            string title = "ad" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string title = Site.Marker();
             site.Get("/manage/ads.aspx?action=add");
             Assert.Contains("src=\"/Torrolin.Uploader/default.html?itemid=TorrolinUploader\"", site.Get("/manage/ads.aspx?action=add"));
             Assert.Contains("添加成功", site.PostBack("/manage/ads.aspx?action=add", "btnSubmit", new Dictionary<string, string> { { "Titles", title }, { "TorrolinUploader", source } }));
@@ -136,18 +134,18 @@ namespace VelreBex.Tests
             {
                 SetParameters("0", "100", "100", "");
             }
-            string outside = "/outside" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".jpg";
-            File.WriteAllBytes(WebRoot + outside, new byte[] { 1 });
+            string outside = "/outside" + Site.Marker() + ".jpg";
+            File.WriteAllBytes(Site.WebRoot + outside, new byte[] { 1 });
             try
             {
-                Assert.True(File.Exists(WebRoot + inside));
+                Assert.True(File.Exists(Site.WebRoot + inside));
                 new HttpClient().GetStringAsync(Site.Root + "/Torrolin.Uploader/upload.aspx?action=delete&p=" + Uri.EscapeDataString(inside + "|" + outside + "|")).Wait();
-                Assert.False(File.Exists(WebRoot + inside));
-                Assert.True(File.Exists(WebRoot + outside));
+                Assert.False(File.Exists(Site.WebRoot + inside));
+                Assert.True(File.Exists(Site.WebRoot + outside));
             }
             finally
             {
-                File.Delete(WebRoot + outside);
+                File.Delete(Site.WebRoot + outside);
             }
         }
     }
