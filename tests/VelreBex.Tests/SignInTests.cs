@@ -22,6 +22,18 @@ namespace VelreBex.Tests
             return site.PostBack("/manage/login.aspx", "btnSubmit", new Dictionary<string, string> { { "UserName", name }, { "UserPwd", password }, { "ValidCode", "" } });
         }
 
+        /// <summary>Each link (href, the text of the title of the page it opens) is on the page and opens that page, from /manage/.</summary>
+        static void FollowLinks(Site site, string page, Dictionary<string, string> links)
+        {
+            foreach (var link in links)
+            {
+                Assert.Contains("href=\"" + link.Key + "\"", page);
+                string opened = site.Get(new System.Uri(new System.Uri(Site.Root + "/manage/"), link.Key).PathAndQuery);
+                Assert.Equal(System.Net.HttpStatusCode.OK, site.Last.StatusCode);
+                Assert.Matches("<title>[^<]*" + link.Value, opened);
+            }
+        }
+
         [Fact]
         public void AnAdministratorSignsInSeesTheShellAndSignsOut()
         {
@@ -35,6 +47,15 @@ namespace VelreBex.Tests
             Assert.Contains("TorrolinMain", shell);
             Assert.Contains("AdminLogout()", shell);
             Assert.DoesNotContain("您未登录", shell);
+            FollowLinks(site, shell, new Dictionary<string, string> {
+                { "configure.aspx", "网站设置" }, { "/Torrolin.Uploader/parameter.aspx", "Upload.Parameter" }, { "ads.aspx", "广告管理" },
+                { "Category.aspx?t=news", "分类管理" }, { "Category.aspx?t=news&action=add", "分类管理" }, { "admin.aspx", "管理员管理" },
+                { "admin.aspx?action=add", "管理员管理" }, { "message.aspx", "留言管理" }, { "help.aspx", "帮助" }, { "skin.html", "换皮肤" } });
+            var help = new Dictionary<string, string> { { "admin.aspx", "管理员管理" }, { "ads.aspx", "广告管理" }, { "configure.aspx", "网站设置" },
+                { "message.aspx", "留言管理" }, { "messages.aspx", "查看回复" }, { "service.aspx", "客服管理" }, { "music.aspx", "音乐管理" }, { "createhtml.aspx", "生成静态页面" } };
+            foreach (string type in new[] { "map", "monster", "property", "blackart", "news", "ula", "pic" })
+                help.Add("Category.aspx?t=" + type, "分类管理");
+            FollowLinks(site, site.Get("/manage/help.aspx"), help);
 
             site.Get("/manage/login.aspx?action=logout");
             Assert.Equal("", new D_Admin().GetD_AdminEntity(name).TempPwd);

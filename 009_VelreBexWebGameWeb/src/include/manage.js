@@ -16,6 +16,22 @@ var VelreBexManage = {
     }
 };
 
+// The shell's top menu: its Nth item shows the left list LeftMenuN, hides the others and takes the class "Here".
+(function () {
+    var nav = document.getElementById('MarketNav');
+    if (!nav) return;
+    var items = nav.getElementsByTagName('li');
+    for (var i = 0; i < items.length; i++) items[i].onclick = (function (n) {
+        return function () {
+            for (var j = 0; j < items.length; j++) {
+                items[j].className = j == n ? 'Here' : '';
+                var list = document.getElementById('LeftMenu' + j);
+                if (list) list.style.display = j == n ? '' : 'none';
+            }
+        };
+    })(i);
+})();
+
 // The submit buttons call this: every field with the class "required" must be filled in, and
 // a Confirm field must repeat UserPwd.
 function PageValid() {
