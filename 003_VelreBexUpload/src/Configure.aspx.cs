@@ -32,6 +32,7 @@ namespace VelreBex.Upload
             catch
             {
                 Response.Write("<script type=\"text/javascript\">alert(\"提交失败！\");location.href=\"parameter.aspx\";</script>");
+                return;
             }
             finally
             {
@@ -111,8 +112,6 @@ namespace VelreBex.Upload
                 v = v.Trim();
                 v = v.Replace(">", "&gt;");
                 v = v.Replace("<", "&lt;");
-                v = v.Replace("or", "");
-                v = v.Replace("and", "");
                 v = v.Replace("|", "");
                 v = v.Replace("||", "");
                 v = v.Replace("|||", "");

@@ -10,13 +10,16 @@ namespace VelreBex.Upload
 {
 	public class Image
 	{
+		[ThreadStatic]
 		private static string CreateType=string.Empty;
-		//创建对象模型
-		public static Parameter parameter=new Parameter();
+		//创建对象模型（每个请求线程各有一份）
+		[ThreadStatic]
+		public static Parameter parameter;
 
 		private static void GetCreateType()
 		{
 			bool isImage=System.IO.File.Exists(HttpContext.Current.Server.MapPath(parameter.ImageString));
+			CreateType=string.Empty;
 			if(parameter.FontString!=string.Empty)CreateType="MarketFont";
 			if(isImage)CreateType="MarketImage";
 			if(parameter.FontString!=string.Empty && isImage)CreateType="MarketDobule";
@@ -30,7 +33,7 @@ namespace VelreBex.Upload
 			HttpPostedFile File=parameter.FileUpload;
 			string type=File.ContentType.ToLower();
 			//验证文件类型格式
-			if(type=="image/gif" || type=="image/pjpeg" ||type=="image/jpeg" ||type=="image/png")
+			if((type=="image/gif" || type=="image/pjpeg" ||type=="image/jpeg" ||type=="image/png") && VelreBex.Common.RegexLib.IsImage(File.FileName))
 			{
 				try
 				{
@@ -193,6 +196,7 @@ namespace VelreBex.Upload
 			SolidBrush semiTransBrush=new SolidBrush(Color.FromArgb(153,255,255,255));
 			graphic.DrawString(parameter.FontString,font,semiTransBrush,new PointF(ypos,xpos),StrFormat);
 
+			img.Dispose();
 			img=bitmap;
 			string saveFileName=CompelFileName();
 
@@ -207,6 +211,10 @@ namespace VelreBex.Upload
 				img.Dispose();
 				bitmap.Dispose();
 				graphic.Dispose();
+				font.Dispose();
+				StrFormat.Dispose();
+				semiTransBrush.Dispose();
+				semiTransBrush2.Dispose();
 			}
 		}
 		#endregion
@@ -264,6 +272,7 @@ namespace VelreBex.Upload
 				GraphicsUnit.Pixel, imgAttributes);
 
 			//绘制水印
+			img.Dispose();
 			img=markBitmap;
 			string saveFileName=CompelFileName();
 			parameter.ImageWatermark=saveFileName;
@@ -274,6 +283,8 @@ namespace VelreBex.Upload
 			finally
 			{
 				img.Dispose();
+				bitmap.Dispose();
+				imgAttributes.Dispose();
 				graphic.Dispose();
 				markGraphic.Dispose();
 				wi.Dispose();
@@ -360,6 +371,7 @@ namespace VelreBex.Upload
 
 			
 			//绘制水印
+			img.Dispose();
 			img=markBitmap;
 			string saveFileName=CompelFileName();
 			//记录图片水印保存路径
@@ -371,9 +383,15 @@ namespace VelreBex.Upload
 			finally
 			{
 				img.Dispose();
+				bitmap.Dispose();
+				imgAttributes.Dispose();
 				wi.Dispose();
 				graphic.Dispose();
 				markGraphic.Dispose();
+				font.Dispose();
+				StrFormat.Dispose();
+				semiTransBrush.Dispose();
+				semiTransBrush2.Dispose();
 			}
 		}
 		#endregion
@@ -463,6 +481,7 @@ namespace VelreBex.Upload
 		{
 			try
 			{
+				parameter=new Parameter();
 				parameter.CreateWaterMark=false;
 				parameter.FileSavePath=ConfigurationSettings.AppSettings["TorrolinUploder:FileSavePath"];
 				parameter.FileUpload=null;

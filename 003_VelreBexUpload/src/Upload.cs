@@ -158,8 +158,8 @@ namespace VelreBex.Upload
 		protected override void Render(HtmlTextWriter writer)
 		{
 			string FrameScr="";
-			//截取字符串判断是否存在斜杠
-			if(this.ControlPath.LastIndexOf("/")>0)
+			//判断是否以斜杠结尾
+			if(this.ControlPath.EndsWith("/"))
 				FrameScr=this.ControlPath + "default.html?itemid=" + this.ClientID;
 			else
 				FrameScr=this.ControlPath + "/default.html?itemid=" + this.ClientID;

@@ -31,7 +31,7 @@ namespace VelreBex.Upload
 
 				//获取控件的引用
 				fileupload=Request.Files["NewFile"];
-				itemID=Request["itemID"];
+				itemID=HttpUtility.JavaScriptStringEncode(Request["itemID"]);
 				
 				if(fileupload==null)
 				{
@@ -39,7 +39,9 @@ namespace VelreBex.Upload
 					return;
 				}
 
-				Image.parameter=(Parameter)Application["TorrolinUploder"];
+				//每次上传用参数的副本，不改动缓存里的参数
+				Parameter shared=(Parameter)Application["TorrolinUploder"];
+				Image.parameter=new Parameter(shared.FontString,shared.ImageString,shared.FileSavePath,shared.SourceImage,shared.ShrinkImage,shared.ImageWatermark,shared.ShrinkWidth,shared.ShrinkHeight,shared.SourceImageReserved,shared.ShrinkImageFacture,shared.ShrinkMode,shared.FileUpload,shared.ItemId,shared.CreateWaterMark);
 				Image.parameter.FileUpload=fileupload;
 				Image.parameter.ItemId=itemID;
 				//调用上传组件创建文件
@@ -80,6 +82,7 @@ namespace VelreBex.Upload
 		private void delete()
 		{
 			string path=Request["p"];
+			if(path==null)return;
 			if(path.IndexOf("|")!=-1)
 			{
 				string delPath=path.Trim();

@@ -29,12 +29,12 @@ namespace VelreBex.Tests
         }
 
         /// <summary>Posts a file to the Uploader page as the control's frame does; returns the paths of its answer.</summary>
-        static string[] Upload(byte[] file, string contentType, out string answer)
+        static string[] Upload(byte[] file, string contentType, out string answer, string fileName = "picture.png")
         {
             MultipartFormDataContent form = new MultipartFormDataContent();
             ByteArrayContent content = new ByteArrayContent(file);
             content.Headers.ContentType = new MediaTypeHeaderValue(contentType);
-            form.Add(content, "NewFile", "picture.png");
+            form.Add(content, "NewFile", fileName);
             form.Add(new StringContent("TorrolinUploader"), "itemID");
             answer = new HttpClient().PostAsync(Site.Root + "/Torrolin.Uploader/upload.aspx", form).Result.Content.ReadAsStringAsync().Result;
             Match m = Regex.Match(answer, "Succeed\\('([^']*)','([^']*)','([^']*)','TorrolinUploader'");
@@ -58,9 +58,14 @@ namespace VelreBex.Tests
         public void AnAdIsAddedWithAnUploadedPictureEditedAndDeleted()
         {
             string answer;
-            string source = Upload(BluePng(), "image/png", out answer)[0];
+            string[] paths = Upload(BluePng(), "image/png", out answer);
+            string source = paths[0];
             Assert.Matches("^/UploadFiles/+\\d{8}/\\d+\\.png$", source);
             Assert.True(File.Exists(Site.WebRoot + source));
+            // the next upload's answer does not carry this one's paths
+            string[] next = Upload(BluePng(), "image/png", out answer);
+            Assert.Equal(paths[1], next[1]);
+            Assert.Equal(paths[2], next[2]);
 
             Site site = new Site();
             string title = Site.Marker();
@@ -90,12 +95,18 @@ namespace VelreBex.Tests
             string answer;
             Assert.Null(Upload(new byte[] { 1, 2, 3 }, "text/plain", out answer));
             Assert.Contains("parent.Torrolin.Uploader.Error('TorrolinUploader');", answer);
+            // an image type with a name that is no image's is refused too
+            Assert.Null(Upload(new byte[] { 1, 2, 3 }, "image/png", out answer, "notes.txt"));
+            Assert.Empty(Directory.GetFiles(Site.WebRoot + "/UploadFiles", "*.txt", SearchOption.AllDirectories));
+            // the item id stays a string in the answer's script
+            Assert.Contains("Error('it\\u0027s');", new HttpClient().GetStringAsync(Site.Root + "/Torrolin.Uploader/upload.aspx?itemID=it's").Result);
         }
 
         [Fact]
         public void TheParametersPageTurnsOnThumbnailsAndWatermarks()
         {
-            SetParameters("1", "40", "30", "VELREBEX");
+            SetParameters("1", "40", "30", "Sword and shield");
+            Assert.Contains("value=\"Sword and shield\"", new Site().Get("/Torrolin.Uploader/parameter.aspx"));
             try
             {
                 string answer;
@@ -118,6 +129,8 @@ namespace VelreBex.Tests
             {
                 SetParameters("0", "100", "100", "");
             }
+            string plain;
+            Assert.DoesNotMatch("\\.jpg$", Upload(BluePng(), "image/png", out plain)[2]);
         }
 
         [Fact]
