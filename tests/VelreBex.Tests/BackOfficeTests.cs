@@ -106,6 +106,8 @@ namespace VelreBex.Tests
             string list = site.Get("/manage/Category.aspx?t=property&page=2");
             Assert.Contains("href=\"?t=property&amp;page=1\"", list);
             Assert.Contains(">" + name + "0<", list);
+            // the kind is written into the page's links as a query value
+            Assert.Contains("href=\"?t=a%22b\"", site.Get("/manage/Category.aspx?t=a\"b&action=add"));
         }
 
         [Fact]
@@ -125,10 +127,12 @@ namespace VelreBex.Tests
         {
             Site site = new Site();
             string name = Site.Marker();
-            new D_Message().Insert(new D_MessageEntity { ByName = name, MirName = "mir" + name, TencentQQ = "10001", Content = "hi" });
+            new D_Message().Insert(new D_MessageEntity { ByName = name, MirName = "mir" + name, TencentQQ = "10001", Telphone = "010-1234 <home>", Content = "hi" });
             D_MessageEntity message = (D_MessageEntity)new D_Message().GetD_MessageList(new Condition { Conditions = " And ByName='" + name + "'" })[0];
 
-            Assert.Contains("未审", site.Get("/manage/message.aspx"));
+            string list = site.Get("/manage/message.aspx");
+            Assert.Contains("未审", list);
+            Assert.Contains("<td>010-1234 &lt;home&gt;</td>", list);
             site.Get("/manage/message.aspx?action=state&i=" + message.Id);
             Assert.True(new D_Message().GetD_MessageEntity(message.Id).State);
 

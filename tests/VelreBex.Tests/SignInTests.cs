@@ -58,6 +58,9 @@ namespace VelreBex.Tests
             FollowLinks(site, site.Get("/manage/help.aspx"), help);
 
             site.Get("/manage/login.aspx?action=logout");
+            // r leads back only to this site
+            site.Get("/manage/login.aspx?action=logout&r=" + System.Uri.EscapeDataString("http://localhost:8080/aspx/map.aspx"));
+            Assert.Equal(Site.Root + "/manage/default.aspx", site.Last.RequestMessage.RequestUri.ToString());
             Assert.Equal("", new D_Admin().GetD_AdminEntity(name).TempPwd);
             shell = site.Get("/manage/default.aspx");
             Assert.Contains("您未登录", shell);

@@ -24,7 +24,7 @@ namespace VelreBex.WebGame.Web.manage
         protected void Page_Load(object sender, EventArgs e)
         {
             this.Action = Utility.CheckStr(Request["action"]);
-            Type = Utility.CheckStr(Request["t"]);
+            Type = System.Web.HttpUtility.UrlEncode(Utility.CheckStr(Request["t"]));//写进链接和脚本
             switch (Type)
             {
                 case "map":

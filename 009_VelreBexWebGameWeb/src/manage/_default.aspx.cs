@@ -91,7 +91,7 @@ namespace VelreBex.WebGame.Web.manage
 		 html.Append("<li><a href=\"Product/Product.aspx\" title=\"产品列表\" target=\"editFrame\">产品列表</a></li>");
 		 html.Append("<li><a href=\"Product/Product.aspx?action=add\" title=\"添加产品\" target=\"editFrame\">添加产品</a></li>");
 		 html.Append("<li><a href=\"Product/Product.aspx?action=Under\" title=\"下架产品\" target=\"editFrame\">下架产品</a></li>");
-		 html.Append("<li><a href=\"Product.aspx?action=Invent\" title=\"库存预警\" target=\"editFrame\">库存预警</a></li>");
+		 html.Append("<li><a href=\"Product/Product.aspx?action=Invent\" title=\"库存预警\" target=\"editFrame\">库存预警</a></li>");
 		 html.Append("</ul>");
 		html.Append("<ul id=\"LeftMenu2\" style=\"display:none;\">");
 		 html.Append("<li><a href=\"Property/Vendor.aspx\" title=\"供应商管理\" target=\"editFrame\">供应商管理</a></li>");

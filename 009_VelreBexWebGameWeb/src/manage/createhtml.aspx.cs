@@ -690,7 +690,7 @@ namespace VelreBex.WebGame.Web.manage
 		{
 			int Tpage = 1;
 			string strTitle = "";
-			for (int i = 0; i <= Tpage; i++)
+			for (int i = 1; i <= Tpage; i++)
 			{
 				int pagesize = 10;
 				Pagination.Pagination pagination = new Pagination.Pagination();
@@ -716,7 +716,7 @@ namespace VelreBex.WebGame.Web.manage
                 int recordTotal = entityNews.RecordCount();
 
                 // From here on the loop bound follows the page count the data layer reports.
-                // Example: if PageCount() returns 3, i runs 0 to 3 inclusive, so four list files
+                // Example: if PageCount() returns 3, i runs 1 to 3 inclusive, so three list files
                 // are written.
                 Tpage = pageTotal;
 
@@ -847,7 +847,7 @@ namespace VelreBex.WebGame.Web.manage
 			string strTitle = "";
 			// Same paging scheme as CreateNewsPages: at least one pass, then bounded by the
 			// reported page count, with nine items per page.
-			for (int i = 0; i <= Tpage; i++)
+			for (int i = 1; i <= Tpage; i++)
 			{
 				int pagesize = 9;
 				Pagination.Pagination pagination = new Pagination.Pagination();

@@ -1,5 +1,7 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
 using VelreBex.Common;
 using VelreBex.Encrypt;
 using VelreBex.Pagination;
@@ -58,7 +60,7 @@ namespace VelreBex.WebGame.Web.manage
         }
         private void Deletes()
         {
-            string Ids = "0" + Utility.CheckStr(Request["i"]) + "0";
+            string Ids = "0" + Regex.Replace(Utility.CheckStr(Request["i"]), "[^0-9,]", "") + "0";
             if (new D_Message().Del(Ids) > 0)
                 Response.Write("<script>alert(\"删除成功\");location.href=\"?\";</script>");
             else
@@ -86,10 +88,10 @@ namespace VelreBex.WebGame.Web.manage
                 html.Append("\n\t<tr onmousemove=\"this.style.backgroundColor = '#E4E4E4'\" onmouseout=\"this.style.backgroundColor = ''\">");
                 html.Append("\n\t\t<td  style=\"width:10px;text-align:center\" align=\"center\"><input type=\"checkbox\" name=\"checkme\" value=\"" + file.Id + "\" onclick=\"game.checkdels(this)\" /></td>");
                 html.Append("\n\t\t<td  style=\"width:20px;text-align:center\" align=\"center\">" + file.Id + "</td>");
-                html.Append("\n\t\t<td>" + file.ByName + "</td>");
-                html.Append("\n\t\t<td>" + file.MirName + "</td>");
-                html.Append("\n\t\t<td>" + file.TencentQQ + "</td>");
-                html.Append("\n\t\t<td>" + file.Telphone + "</td>");
+                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(file.ByName) + "</td>");
+                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(file.MirName) + "</td>");
+                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(file.TencentQQ) + "</td>");
+                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(file.Telphone) + "</td>");
                 html.Append("\n\t\t<td>" + (file.State ? "<a href=\"?action=state&i=" + file.Id + "\">已审</a>" : "<a href=\"?action=state&i=" + file.Id + "\"><font color='red'>未审</font></a>") + "</td>");
                 html.Append("\n\t\t<td style=\"width:50px;text-align:center\"><a href=\"messages.aspx?i=" + file.Id + "&iframe=true&height=280&width=580\" title=\"我要留言\" class=\"dialog\"><img src=\"themes/blue/edit.gif\" alt=\"查看回复\" title=\"查看回复\" /></a> <a onclick=\"javascript:if(!confirm('确认删除此条 ?')) return; else this.setAttribute('href','?action=del&i=" + file.Id + "');\" class=\"hand\"><img src=\"themes/blue/del.gif\" alt=\"删除此条\" title=\"删除此条\" /></a></td>");
 

@@ -99,7 +99,9 @@ namespace VelreBex.WebGame.WebSite.manage
             aCookie.Expires = DateTime.Now.AddDays(-1);
             Response.Cookies.Add(aCookie);
             string urls = Utility.CheckStr(Request["r"]);
-            if (urls != "")
+            Uri uri;
+            //只转向本站地址
+            if (urls != "" && Uri.TryCreate(Request.Url, urls, out uri) && uri.Authority == Request.Url.Authority)
                 Response.Redirect(urls);
             else
                 Response.Redirect("default.aspx");
