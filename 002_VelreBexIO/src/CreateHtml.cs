@@ -140,17 +140,17 @@ namespace VelreBex.IO
 				HttpContext.Current.Response.Write(exp.Message);
 				HttpContext.Current.Response.End();
 				_reader.Close();
-				_writer.Close();
+				if (_writer != null) _writer.Close();
 				_reader.Dispose();
-				_writer.Dispose();
+				if (_writer != null) _writer.Dispose();
 				return false;
 			}
 			finally
 			{
 				_reader.Close();
-				_writer.Close();
+				if (_writer != null) _writer.Close();
 				_reader.Dispose();
-				_writer.Dispose();
+				if (_writer != null) _writer.Dispose();
 			}
 		}
 

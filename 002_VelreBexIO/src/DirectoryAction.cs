@@ -84,7 +84,9 @@ namespace VelreBex.IO
 				string[] fileList = Directory.GetFileSystemEntries(sourcePath);
 				foreach (string file in fileList)
 					if (Directory.Exists(file))
-						CopyDirectory(file, objectPath + Path.GetFileName(file));
+					{
+						if (!CopyDirectory(file, objectPath + Path.GetFileName(file))) return false;
+					}
 					else
 						File.Copy(file, objectPath + Path.GetFileName(file), true);
 				return true;
@@ -110,9 +112,8 @@ namespace VelreBex.IO
 				}
 				else
 				{
-					// Both results are ignored: the source is deleted even if copying failed, and
-					// true is returned.
-					CopyDirectory(sourcePath, objectPath);
+					// The source is deleted only when everything was copied.
+					if (!CopyDirectory(sourcePath, objectPath)) return (false);
 					DeleteDirectory(sourcePath);
 				}
 				return (true);

@@ -36,16 +36,14 @@ namespace VelreBex.IO
 		public string Content()
 		{
 			System.Text.Encoding encode = System.Text.Encoding.GetEncoding(_encoding);
-			// Overwrites the stored path with the mapped physical path, so a second call maps an
-			// already physical path.
-			_filePath = HttpContext.Current.Server.MapPath(_filePath);
-			if (!File.Exists(_filePath)) return "";
+			string _path = HttpContext.Current.Server.MapPath(_filePath);
+			if (!File.Exists(_path)) return "";
 			StreamReader _reader = null;
 
 			string htmlString = "";
 			try
 			{
-				_reader = new StreamReader(this._filePath,encode);
+				_reader = new StreamReader(_path,encode);
 				htmlString = _reader.ReadToEnd();
 				_reader.Close();
 				_reader.Dispose();

@@ -38,5 +38,21 @@ namespace VelreBex.Tests
             Assert.Contains("/news/" + CryptCore.Encrypt((current + 1).ToString()) + ".html", html);
             Assert.Contains("/news/" + CryptCore.Encrypt("1") + ".html\" title=\"首页\"", html);
         }
+
+        [Fact]
+        public void AFolderIsMovedOnlyWhenAllOfItIsCopied()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Site.Marker());
+            Directory.CreateDirectory(root + "/from/sub");
+            File.WriteAllText(root + "/from/sub/a.txt", "a");
+            Directory.CreateDirectory(root + "/to");
+            File.WriteAllText(root + "/to/sub", "a file where the folder goes");
+            Assert.False(DirectoryAction.MoveDirectory(root + "/from", root + "/to"));
+            Assert.True(File.Exists(root + "/from/sub/a.txt"));
+            Assert.True(DirectoryAction.MoveDirectory(root + "/from", root + "/moved"));
+            Assert.Equal("a", File.ReadAllText(root + "/moved/sub/a.txt"));
+            Assert.False(Directory.Exists(root + "/from"));
+            Directory.Delete(root, true);
+        }
     }
 }

@@ -157,6 +157,20 @@ namespace VelreBex.Tests
             Assert.Contains(">" + name + "news</a>", home);
             Assert.Contains("<title>", new Site().Get("/"));
             LinksLeadToWrittenFiles("/HtmlFiles/info/");
+
+            // a home page that can't be written is reported as such
+            File.Delete(Site.WebRoot + "/default.html");
+            Directory.CreateDirectory(Site.WebRoot + "/default.html");
+            try
+            {
+                string answer = Click("CreateDefault");
+                Assert.Contains("default.html", answer);
+                Assert.DoesNotContain("NullReferenceException", answer);
+            }
+            finally
+            {
+                Directory.Delete(Site.WebRoot + "/default.html");
+            }
         }
 
         [Fact]
