@@ -23,8 +23,6 @@ namespace VelreBex.Common
 
             v = v.Replace(">", "&gt;");
             v = v.Replace("<", "&lt;");
-            v = v.Replace("or", "");
-            v = v.Replace("and", "");
             v = v.Replace("|", "");
             v = v.Replace("||", "");
             v = v.Replace("|||", "");

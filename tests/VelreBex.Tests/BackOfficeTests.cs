@@ -114,7 +114,7 @@ namespace VelreBex.Tests
         public void SiteSettingsAreSavedAndReadBack()
         {
             Site site = new Site();
-            string name = Site.Marker();
+            string name = Site.Marker() + " World and Sword";
             Assert.Contains("提交成功", Submit(site, "/manage/configure.aspx", new Dictionary<string, string> { { "WebSiteName", name }, { "Visitors", "12" } }));
             Assert.Contains("value=\"" + name + "\"", site.Get("/manage/configure.aspx"));
             D_ConfigureEntity settings = new D_Configure().GetD_ConfigureEntity(1);
