@@ -53,7 +53,7 @@ namespace VelreBex.Common
         {
             try
             {
-                int vv = Convert.ToInt32(v);
+                Convert.ToInt32(v);
                 return true;
             }
             catch
@@ -129,18 +129,18 @@ namespace VelreBex.Common
             string allChar = "0,1,2,3,4,5,6,7,8,9"; //所有候选组成验证码的字符，可以用中文
             string[] allCharArray = allChar.Split(',');//拆分成字符数组
             string randomCode = "";
-            int temp = -1;//记录上次随机数值，尽量避免产生几个一样的随机数
+            int previous = -1;//记录上次随机数值，尽量避免产生几个一样的随机数
 
             using (RandomNumberGenerator rand = RandomNumberGenerator.Create())
             {
                 for (int i = 1; i < VcodeNum + 1; i++)
                 {
                     int t = NextInt(rand, allCharArray.Length);//获取随机数
-                    if (temp != -1 && temp == t)
+                    if (previous != -1 && previous == t)
                     {
                         return RndNum(VcodeNum);//如果获取的随机数重复，则递归调用
                     }
-                    temp = t;//把本次产生的随机数记录起来
+                    previous = t;//把本次产生的随机数记录起来
                     randomCode += allCharArray[t];//组合成一个随机串
                 }
             }
