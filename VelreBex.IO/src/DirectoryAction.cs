@@ -19,17 +19,17 @@ namespace VelreBex.IO
 				{
 					// Entries are files or folders; anything not a file is treated as a folder and
 					// removed recursively before its parent.
-					string[] m_FileName = Directory.GetFileSystemEntries(DirectoryPath);
-					foreach (string File in m_FileName)
+					string[] entries = Directory.GetFileSystemEntries(DirectoryPath);
+					foreach (string entry in entries)
 					{
 
-						if (System.IO.File.Exists(File))
+						if (File.Exists(entry))
 						{
-							System.IO.File.Delete(File);
+							File.Delete(entry);
 						}
 						else
 						{
-							DeleteDirectory(File);
+							DeleteDirectory(entry);
 						}
 					}
 					Directory.Delete(DirectoryPath);

@@ -162,8 +162,6 @@ namespace VelreBex.IO
 		/// </summary>
 		public static string Pages(int _CurPage, int _PageCount, int _PageSize, int _TotalCount, string filepath)
 		{
-			string _FilePath = filepath;
-
 			System.Text.StringBuilder _outString = new System.Text.StringBuilder();
 			int _MidPage = 0;
 			int _MaxPage = 0;
@@ -178,11 +176,11 @@ namespace VelreBex.IO
 			// Each page link target is the encrypted page number plus .html, appended directly to
 			// filepath.
 			if (_CurPage > 1)
-                _outString.Append("<a href=\"" + _FilePath + CryptCore.Encrypt("1") + ".html\" title=\"首页\"><<</a> <a href=\"" + _FilePath + CryptCore.Encrypt((_CurPage - 1).ToString()) + ".html\" title=\"上一页\"><</a> ");
+                _outString.Append("<a href=\"" + filepath + CryptCore.Encrypt("1") + ".html\" title=\"首页\"><<</a> <a href=\"" + filepath + CryptCore.Encrypt((_CurPage - 1).ToString()) + ".html\" title=\"上一页\"><</a> ");
 			for (int i = _MidPage; i <= _MaxPage; i++)
-                _outString.Append((_CurPage != i) ? "<a href=\"" + _FilePath + CryptCore.Encrypt(i.ToString()) + ".html\" title=\"第" + i + "页\">" + i + "</a> " : "<a class=\"curr\">" + i + "</a> ");
+                _outString.Append((_CurPage != i) ? "<a href=\"" + filepath + CryptCore.Encrypt(i.ToString()) + ".html\" title=\"第" + i + "页\">" + i + "</a> " : "<a class=\"curr\">" + i + "</a> ");
 			if (_PageCount > _CurPage)
-                _outString.Append("<a href=\"" + _FilePath + CryptCore.Encrypt((_CurPage + 1).ToString()) + ".html\" title=\"下一页\">></a> <a href=\"" + _FilePath + CryptCore.Encrypt(_PageCount.ToString()) + ".html\" title=\"末页\">>></a> ");
+                _outString.Append("<a href=\"" + filepath + CryptCore.Encrypt((_CurPage + 1).ToString()) + ".html\" title=\"下一页\">></a> <a href=\"" + filepath + CryptCore.Encrypt(_PageCount.ToString()) + ".html\" title=\"末页\">>></a> ");
 			return _outString.ToString();
 		}
 		#endregion
