@@ -20,7 +20,7 @@ namespace VelreBex.Upload
             Parameter p = new Parameter();
             try
             {
-                p.ShrinkImageFacture = (CheckInt(Thumbnail.SelectedValue) == 1 ? true : false);
+                p.ShrinkImageFacture = CheckInt(Thumbnail.SelectedValue) == 1;
                 p.ShrinkHeight = CheckInt(ThumbHeight.Text);
                 p.ShrinkWidth = CheckInt(ThumbWidth.Text);
                 p.FileSavePath = CheckStr(SavePath.Text);
@@ -34,21 +34,17 @@ namespace VelreBex.Upload
                 Response.Write("<script type=\"text/javascript\">alert(\"提交失败！\");location.href=\"parameter.aspx\";</script>");
                 return;
             }
-            finally
-            {
-
-            }
             Response.Write("<script type=\"text/javascript\">alert(\"提交成功！\");location.href=\"parameter.aspx\";</script>");
         }
         private void bind()
         {
-            Parameter p = new Parameter();
+            Parameter p;
 
             if (Application["TorrolinUploder"] != null)
             {
                 p = (Parameter)Application["TorrolinUploder"];
 
-                Thumbnail.SelectedValue = p.ShrinkImageFacture==true ? "1" : "0";
+                Thumbnail.SelectedValue = p.ShrinkImageFacture ? "1" : "0";
                 ThumbHeight.Text = p.ShrinkHeight.ToString();
                 ThumbWidth.Text = p.ShrinkWidth.ToString();
                 SavePath.Text = p.FileSavePath;
@@ -140,7 +136,7 @@ namespace VelreBex.Upload
         {
             try
             {
-                int i = Convert.ToInt32(v);
+                Convert.ToInt32(v);
                 return true;
             }
             catch

@@ -20,9 +20,9 @@ namespace VelreBex.Upload
 		{
 			bool isImage=System.IO.File.Exists(HttpContext.Current.Server.MapPath(parameter.ImageString));
 			CreateType=string.Empty;
-			if(parameter.FontString!=string.Empty)CreateType="MarketFont";
-			if(isImage)CreateType="MarketImage";
-			if(parameter.FontString!=string.Empty && isImage)CreateType="MarketDobule";
+			if(parameter.FontString!=string.Empty)CreateType="FontWatermark";
+			if(isImage)CreateType="ImageWatermark";
+			if(parameter.FontString!=string.Empty && isImage)CreateType="MixedWatermark";
 		}
 
 
@@ -30,10 +30,10 @@ namespace VelreBex.Upload
 		{
 			GetCreateType();
 			string BasicDirectory=HttpContext.Current.Server.MapPath(parameter.FileSavePath);
-			HttpPostedFile File=parameter.FileUpload;
-			string type=File.ContentType.ToLower();
+			HttpPostedFile postedFile=parameter.FileUpload;
+			string type=postedFile.ContentType.ToLower();
 			//验证文件类型格式
-			if((type=="image/gif" || type=="image/pjpeg" ||type=="image/jpeg" ||type=="image/png") && VelreBex.Common.RegexLib.IsImage(File.FileName))
+			if((type=="image/gif" || type=="image/pjpeg" ||type=="image/jpeg" ||type=="image/png") && VelreBex.Common.RegexLib.IsImage(postedFile.FileName))
 			{
 				try
 				{
@@ -42,25 +42,25 @@ namespace VelreBex.Upload
 					string FileName="";
 					if(parameter.SourceImageReserved)
 					{
-						FileName=GetFileName(File.FileName);
-						File.SaveAs(BasicDirectory + WorkingDirectory + FileName);
+						FileName=GetFileName(postedFile.FileName);
+						postedFile.SaveAs(BasicDirectory + WorkingDirectory + FileName);
 					}
 
 					//建立水印
 					switch(CreateType)
 					{
-						case "MarketFont":
-							CreateFontWatermark(BasicDirectory + WorkingDirectory,File);
+						case "FontWatermark":
+							CreateFontWatermark(BasicDirectory + WorkingDirectory,postedFile);
 							break;
-						case "MarketImage":
-							CreateImageWatermark(BasicDirectory + WorkingDirectory,File);
+						case "ImageWatermark":
+							CreateImageWatermark(BasicDirectory + WorkingDirectory,postedFile);
 							break;
-						case "MarketDobule":
-							CreateMixedWatermark(BasicDirectory + WorkingDirectory,File);
+						case "MixedWatermark":
+							CreateMixedWatermark(BasicDirectory + WorkingDirectory,postedFile);
 							break;
 					}
 					//建立缩略图
-					if(parameter.ShrinkImageFacture)CreateShrinkImage(BasicDirectory + WorkingDirectory,File,parameter.ShrinkWidth,parameter.ShrinkHeight,parameter.ShrinkMode);
+					if(parameter.ShrinkImageFacture)CreateShrinkImage(BasicDirectory + WorkingDirectory,postedFile,parameter.ShrinkWidth,parameter.ShrinkHeight,parameter.ShrinkMode);
 					
 					//记录保存路径
 					parameter.SourceImage=(parameter.FileSavePath + WorkingDirectory + FileName).Replace("\\","/");
@@ -80,9 +80,9 @@ namespace VelreBex.Upload
 		}
 
 		#region 建立缩略图
-		private static void CreateShrinkImage(string WorkingDirectory,HttpPostedFile File,int width,int height,string mode)
+		private static void CreateShrinkImage(string WorkingDirectory,HttpPostedFile postedFile,int width,int height,string mode)
 		{
-			System.Drawing.Image Origin=System.Drawing.Image.FromStream(File.InputStream,true);
+			System.Drawing.Image Origin=System.Drawing.Image.FromStream(postedFile.InputStream,true);
 			
 			int to_w=width;
 			int to_h=height;
@@ -144,7 +144,7 @@ namespace VelreBex.Upload
 			try
 			{
 				bitmap.Save(WorkingDirectory + saveFileName,ImageFormat.Jpeg);
-				parameter.ShrinkImage=saveFileName;;
+				parameter.ShrinkImage=saveFileName;
 			}
 			finally
 			{
@@ -157,9 +157,9 @@ namespace VelreBex.Upload
 
 
 		#region 建立水印文字
-		private static void CreateFontWatermark(string WorkingDirectory,HttpPostedFile File)
+		private static void CreateFontWatermark(string WorkingDirectory,HttpPostedFile postedFile)
 		{
-			System.Drawing.Image img=System.Drawing.Image.FromStream(File.InputStream,true);
+			System.Drawing.Image img=System.Drawing.Image.FromStream(postedFile.InputStream,true);
 			int width=img.Width;
 			int height=img.Height;
 
@@ -220,20 +220,20 @@ namespace VelreBex.Upload
 		#endregion
 
 		#region 建立水印图片
-		private static void CreateImageWatermark(string WorkingDirectory,HttpPostedFile File)
+		private static void CreateImageWatermark(string WorkingDirectory,HttpPostedFile postedFile)
 		{
 			//MapPath获取水印图片路径
 			string ImagePath=HttpContext.Current.Server.MapPath(parameter.ImageString);
 			
 			//原图片
-			System.Drawing.Image img=System.Drawing.Image.FromStream(File.InputStream,true);
+			System.Drawing.Image img=System.Drawing.Image.FromStream(postedFile.InputStream,true);
 			int width=img.Width;
 			int height=img.Height;
 
 			//去除图像边缘绘制背景
 			Bitmap bitmap=new Bitmap(width,height,PixelFormat.Format24bppRgb);
 			bitmap.SetResolution(img.HorizontalResolution, img.VerticalResolution);
-			Graphics graphic =Graphics.FromImage((System.Drawing.Image)bitmap);
+			Graphics graphic =Graphics.FromImage(bitmap);
 
 			//水印图片
 			System.Drawing.Image wi=new Bitmap(ImagePath);
@@ -245,26 +245,26 @@ namespace VelreBex.Upload
 				GraphicsUnit.Pixel);
 
 			//绘制添加水印
-			Bitmap markBitmap=new Bitmap((System.Drawing.Image)bitmap);
+			Bitmap markBitmap=new Bitmap(bitmap);
 			markBitmap.SetResolution(img.HorizontalResolution, img.VerticalResolution);
-			Graphics markGraphic=Graphics.FromImage((System.Drawing.Image)markBitmap);
+			Graphics markGraphic=Graphics.FromImage(markBitmap);
 
 			//图片设置背景色变得透明
 			ImageAttributes imgAttributes=new ImageAttributes();
 			ColorMap cmp = new ColorMap();
 			cmp.OldColor = Color.FromArgb(255,0,255,0);
 			cmp.NewColor = Color.FromArgb(0,0,0,0);
-			ColorMap[] cmpplme=new ColorMap[]{cmp} ;
-			imgAttributes.SetRemapTable(cmpplme,ColorAdjustType.Bitmap); 
+			ColorMap[] colorMaps=new ColorMap[]{cmp} ;
+			imgAttributes.SetRemapTable(colorMaps,ColorAdjustType.Bitmap); 
 			
-			float[][] fPublicem = new float[5][] { new float[] { 1.0f, 0.0f, 0.0f, 0.0f, 0.0f },
+			float[][] matrixItems = new float[5][] { new float[] { 1.0f, 0.0f, 0.0f, 0.0f, 0.0f },
 													 new float[] { 0.0f, 1.0f, 0.0f, 0.0f, 0.0f },
 													 new float[] { 0.0f, 0.0f, 1.0f, 0.0f, 0.0f },
 													 new float[] { 0.0f, 0.0f, 0.0f, 0.3f, 0.0f },
 													 new float[] { 0.0f, 0.0f, 0.0f, 0.0f, 1.0f } };
 			
-			ColorMatrix ColorMatrix = new ColorMatrix(fPublicem);
-			imgAttributes.SetColorMatrix(ColorMatrix,ColorMatrixFlag.Default,ColorAdjustType.Bitmap); 
+			ColorMatrix colorMatrix = new ColorMatrix(matrixItems);
+			imgAttributes.SetColorMatrix(colorMatrix,ColorMatrixFlag.Default,ColorAdjustType.Bitmap); 
 
 			int x=width-wi_w-10;
 			int y=10;
@@ -293,20 +293,20 @@ namespace VelreBex.Upload
 		#endregion
 
 		#region 建立文字、图片混合水印
-		private static void CreateMixedWatermark(string WorkingDirectory,HttpPostedFile File)
+		private static void CreateMixedWatermark(string WorkingDirectory,HttpPostedFile postedFile)
 		{
 			//MapPath获取水印图片路径
 			string ImagePath=HttpContext.Current.Server.MapPath(parameter.ImageString);
 			
 			//原图片
-			System.Drawing.Image img=System.Drawing.Image.FromStream(File.InputStream,true);
+			System.Drawing.Image img=System.Drawing.Image.FromStream(postedFile.InputStream,true);
 			int width=img.Width;
 			int height=img.Height;
 
 			//去除图像边缘绘制背景
 			Bitmap bitmap=new Bitmap(width,height,PixelFormat.Format24bppRgb);
 			bitmap.SetResolution(img.HorizontalResolution, img.VerticalResolution);
-			Graphics graphic =Graphics.FromImage((System.Drawing.Image)bitmap);
+			Graphics graphic =Graphics.FromImage(bitmap);
 
 			//水印图片
 			System.Drawing.Image wi=new Bitmap(ImagePath);
@@ -345,24 +345,24 @@ namespace VelreBex.Upload
 
 
 			//绘制添加水印
-			Bitmap markBitmap=new Bitmap((System.Drawing.Image)bitmap);
+			Bitmap markBitmap=new Bitmap(bitmap);
 			markBitmap.SetResolution(img.HorizontalResolution, img.VerticalResolution);
-			Graphics markGraphic=Graphics.FromImage((System.Drawing.Image)markBitmap);
+			Graphics markGraphic=Graphics.FromImage(markBitmap);
 			ImageAttributes imgAttributes=new ImageAttributes();
 			ColorMap cmp = new ColorMap();
 			cmp.OldColor = Color.FromArgb(255,0,255,0);
 			cmp.NewColor = Color.FromArgb(0,0,0,0);
-			ColorMap[] cmpplme=new ColorMap[]{cmp} ;
-			imgAttributes.SetRemapTable(cmpplme,ColorAdjustType.Bitmap); 
+			ColorMap[] colorMaps=new ColorMap[]{cmp} ;
+			imgAttributes.SetRemapTable(colorMaps,ColorAdjustType.Bitmap); 
 			
-			float[][] fPublicem = new float[5][] { new float[] { 1.0f, 0.0f, 0.0f, 0.0f, 0.0f },
+			float[][] matrixItems = new float[5][] { new float[] { 1.0f, 0.0f, 0.0f, 0.0f, 0.0f },
 													 new float[] { 0.0f, 1.0f, 0.0f, 0.0f, 0.0f },
 													 new float[] { 0.0f, 0.0f, 1.0f, 0.0f, 0.0f },
 													 new float[] { 0.0f, 0.0f, 0.0f, 0.3f, 0.0f },
 													 new float[] { 0.0f, 0.0f, 0.0f, 0.0f, 1.0f } };
 			
-			ColorMatrix ColorMatrix = new ColorMatrix(fPublicem);
-			imgAttributes.SetColorMatrix(ColorMatrix,ColorMatrixFlag.Default,ColorAdjustType.Bitmap); 
+			ColorMatrix colorMatrix = new ColorMatrix(matrixItems);
+			imgAttributes.SetColorMatrix(colorMatrix,ColorMatrixFlag.Default,ColorAdjustType.Bitmap); 
 
 			int x=width-wi_w-10;
 			int y=10;
@@ -403,13 +403,7 @@ namespace VelreBex.Upload
 			try
 			{
 				string BasicDirectory=System.Web.HttpContext.Current.Server.MapPath(parameter.FileSavePath);
-				DateTime dt=new DateTime();
-				dt=System.DateTime.Now;
-				string YearDir=dt.Year.ToString();
-				string MonthDir=dt.Month.ToString();
-				string DayDir=dt.Day.ToString();
-				string HourDir=dt.Hour.ToString();
-				string MinuteDH=dt.Minute.ToString();
+				DateTime dt=System.DateTime.Now;
 				string WorkingDirectory=System.IO.Path.DirectorySeparatorChar + dt.ToString("yyyyMMdd");
 				//建立相应的文件夹
 				System.IO.Directory.CreateDirectory(BasicDirectory + WorkingDirectory);
@@ -459,14 +453,14 @@ namespace VelreBex.Upload
 			string[] patterns=pattern.Split(',');
 			string Prefix="";
 			int oldrandomnum=-1;
-			Random wciRandom=new Random();
+			Random random=new Random();
 			for(int i=1;i<digit+1;i++) 
 			{
 				if(oldrandomnum!=-1)
 				{
-					wciRandom=new Random(i*oldrandomnum*(int)DateTime.Now.Ticks);
+					random=new Random(i*oldrandomnum*(int)DateTime.Now.Ticks);
 				}
-				int randomkey=wciRandom.Next(9);
+				int randomkey=random.Next(9);
 				if(oldrandomnum!=-1 && oldrandomnum==randomkey)
 					return Randomization(digit);
 				oldrandomnum=randomkey;

@@ -75,7 +75,7 @@ namespace VelreBex.Upload
 		{
 			try
 			{
-				int i=Convert.ToInt32(v);
+				Convert.ToInt32(v);
 				return true;
 			}
 			catch
@@ -88,8 +88,8 @@ namespace VelreBex.Upload
 		{
 			get
 			{
-				object intHeight=ViewState["Height"];
-				return((intHeight==null)? System.Web.UI.WebControls.Unit.Pixel(230) : (System.Web.UI.WebControls.Unit) intHeight);
+				object height=ViewState["Height"];
+				return((height==null)? System.Web.UI.WebControls.Unit.Pixel(230) : (System.Web.UI.WebControls.Unit) height);
 			}
 			set
 			{
@@ -102,8 +102,8 @@ namespace VelreBex.Upload
 		{
 			get
 			{
-				object intWidth=ViewState["Width"];
-				return((intWidth==null)? System.Web.UI.WebControls.Unit.Pixel(300) : (System.Web.UI.WebControls.Unit) intWidth);
+				object width=ViewState["Width"];
+				return((width==null)? System.Web.UI.WebControls.Unit.Pixel(300) : (System.Web.UI.WebControls.Unit) width);
 			}
 			set
 			{
