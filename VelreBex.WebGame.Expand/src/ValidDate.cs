@@ -1,7 +1,4 @@
 using System;
-using System.Data;
-using VelreBex.Encrypt;
-using VelreBex.WebGame;
 using VelreBex.WebGame.Operation; 
 namespace VelreBex.WebGame.Expand
 {
@@ -46,13 +43,13 @@ namespace VelreBex.WebGame.Expand
             // is, and the cookie is not checked again.
             if (System.Web.HttpContext.Current.Session["TorrolinAdmin"] == null)
             {
-                System.Web.HttpCookie Cookie = System.Web.HttpContext.Current.Request.Cookies["TorrolinAdmin"];
-                if (Cookie == null) return false;
-                VelreBex.WebGame.Entity.D_AdminEntity torrolinAdmin = new D_Admin().GetD_AdminEntity(System.Web.HttpUtility.UrlDecode(Cookie["UserName"]));
+                System.Web.HttpCookie cookie = System.Web.HttpContext.Current.Request.Cookies["TorrolinAdmin"];
+                if (cookie == null) return false;
+                VelreBex.WebGame.Entity.D_AdminEntity torrolinAdmin = new D_Admin().GetD_AdminEntity(System.Web.HttpUtility.UrlDecode(cookie["UserName"]));
                 if (torrolinAdmin == null) return false;
                 // The stored token is trimmed, but the cookie value is compared as it arrives, so
                 // both must match exactly after trimming.
-                if (torrolinAdmin.TempPwd.Trim() != Cookie["TempPwd"]) return false;
+                if (torrolinAdmin.TempPwd.Trim() != cookie["TempPwd"]) return false;
 
                 // A new token is issued on every cookie login, so a copied cookie stops working
                 // once the genuine one has been used again.
@@ -62,13 +59,13 @@ namespace VelreBex.WebGame.Expand
                 // value the database does not have.
                 new D_Admin().UpdateTempPwd(torrolinAdmin);
 
-                Cookie.Values["UserName"] = System.Web.HttpUtility.UrlEncode(torrolinAdmin.UserName);
-                Cookie.Values["TempPwd"] = System.Web.HttpUtility.UrlEncode(tempPwd);
+                cookie.Values["UserName"] = System.Web.HttpUtility.UrlEncode(torrolinAdmin.UserName);
+                cookie.Values["TempPwd"] = System.Web.HttpUtility.UrlEncode(tempPwd);
                 // Each successful restore pushes the expiry one day ahead, so the login lasts
                 // while the admin returns daily.
-                Cookie.Expires = System.DateTime.Now.AddDays(1);
-                Cookie.Path = "/";
-                System.Web.HttpContext.Current.Response.AppendCookie(Cookie);
+                cookie.Expires = System.DateTime.Now.AddDays(1);
+                cookie.Path = "/";
+                System.Web.HttpContext.Current.Response.AppendCookie(cookie);
 
                 // The per-request item and the session both hold the entity, so later reads in
                 // this request skip the session lookup.
