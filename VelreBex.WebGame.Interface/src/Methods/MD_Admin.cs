@@ -15,7 +15,7 @@ namespace VelreBex.WebGame.Methods
         int Del(int Id);
         int Del(string Id);
         int UpdatePower(int Id);
-        int UpdateTempPwd(D_AdminEntity D_AdminEntity);
+        int UpdateTempPwd(D_AdminEntity d_AdminEntity);
         D_AdminEntity GetD_AdminEntity(string UserName);
         D_AdminEntity GetD_AdminEntity(int Id);
         IList GetD_AdminList(Pagination.Condition _condition);
