@@ -83,9 +83,9 @@ namespace VelreBex.WebGame.Operation
         /// <summary>
         /// The whole entity is passed on; which fields are written is decided in the data layer.
         /// </summary>
-        public int UpdateTempPwd(D_AdminEntity D_AdminEntity)
+        public int UpdateTempPwd(D_AdminEntity d_adminEntity)
         {
-            return _methods.UpdateTempPwd(D_AdminEntity);
+            return _methods.UpdateTempPwd(d_adminEntity);
         }
 		
 		#endregion

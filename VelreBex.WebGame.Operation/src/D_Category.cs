@@ -36,14 +36,14 @@ namespace VelreBex.WebGame.Operation
 			return _methods.PageCount();
 		}
 		
-        public int Insert(D_CategoryEntity D_CategoryEntity)
+        public int Insert(D_CategoryEntity d_categoryEntity)
         {
-            return _methods.Insert(D_CategoryEntity);
+            return _methods.Insert(d_categoryEntity);
         }
 
-        public int Update(D_CategoryEntity D_CategoryEntity)
+        public int Update(D_CategoryEntity d_categoryEntity)
         {
-            return _methods.Update(D_CategoryEntity);
+            return _methods.Update(d_categoryEntity);
         }
 
         /// <summary>
