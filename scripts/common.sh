@@ -39,7 +39,7 @@ wait_port() {
 start_database() {
   mkdir -p "$RUN"
   dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll" "$DB_PORT" "$1" \
-    "$ROOT/008_VelreBexWebGameSqlServer/VelreBex.sql" > "$RUN/database.log" 2>&1 &
+    "$ROOT/VelreBex.WebGame.SqlServer/VelreBex.sql" > "$RUN/database.log" 2>&1 &
   echo $! > "$RUN/database.pid"
   wait_port "$DB_PORT"
 }

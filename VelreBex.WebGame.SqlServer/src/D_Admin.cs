@@ -54,11 +54,11 @@ namespace VelreBex.WebGame.SqlServer
 			pams[0] = new SqlParameter("@Id",Id);
    			return SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure,"D_Admin_Power",pams);
 		}
-		public int UpdateTempPwd(D_AdminEntity D_AdminEntity)
+		public int UpdateTempPwd(D_AdminEntity d_AdminEntity)
 		{
 			SqlParameter[] pams = new SqlParameter[2];
-			pams[0] = new SqlParameter("@Id",D_AdminEntity.Id);
-			pams[1] = new SqlParameter("@TempPwd",D_AdminEntity.TempPwd);
+			pams[0] = new SqlParameter("@Id",d_AdminEntity.Id);
+			pams[1] = new SqlParameter("@TempPwd",d_AdminEntity.TempPwd);
    			return SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure,"D_Admin_Temp",pams);
 		}
 		public int Del(string Id)

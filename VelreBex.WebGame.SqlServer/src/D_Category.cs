@@ -35,14 +35,14 @@ namespace VelreBex.WebGame.SqlServer
         /// 增加信息
         /// </summary>
         /// <returns></returns>
-        public int Insert(D_CategoryEntity D_CategoryEntity)
+        public int Insert(D_CategoryEntity d_CategoryEntity)
         {
 			SqlParameter[] parameters = new SqlParameter[]{
-				new SqlParameter("@ClassName",D_CategoryEntity.ClassName),
-				new SqlParameter("@ICO",D_CategoryEntity.ICO),
-				new SqlParameter("@State",D_CategoryEntity.State),
-				new SqlParameter("@TableName",D_CategoryEntity.TableName),
-				new SqlParameter("@FileName",D_CategoryEntity.FileName)};
+				new SqlParameter("@ClassName",d_CategoryEntity.ClassName),
+				new SqlParameter("@ICO",d_CategoryEntity.ICO),
+				new SqlParameter("@State",d_CategoryEntity.State),
+				new SqlParameter("@TableName",d_CategoryEntity.TableName),
+				new SqlParameter("@FileName",d_CategoryEntity.FileName)};
 			int ret= SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure,"D_Category_Create",parameters);
 			return ret;
         }
@@ -51,15 +51,15 @@ namespace VelreBex.WebGame.SqlServer
         /// 修改信息（完整覆盖）
         /// </summary>
         /// <returns></returns>
-        public int Update(D_CategoryEntity D_CategoryEntity)
+        public int Update(D_CategoryEntity d_CategoryEntity)
         {
 			SqlParameter[] parameters = new SqlParameter[]{
-				new SqlParameter("@Id",D_CategoryEntity.Id),
-				new SqlParameter("@ClassName",D_CategoryEntity.ClassName),
-				new SqlParameter("@ICO",D_CategoryEntity.ICO),
-				new SqlParameter("@State",D_CategoryEntity.State),
-				new SqlParameter("@TableName",D_CategoryEntity.TableName),
-				new SqlParameter("@FileName",D_CategoryEntity.FileName)};
+				new SqlParameter("@Id",d_CategoryEntity.Id),
+				new SqlParameter("@ClassName",d_CategoryEntity.ClassName),
+				new SqlParameter("@ICO",d_CategoryEntity.ICO),
+				new SqlParameter("@State",d_CategoryEntity.State),
+				new SqlParameter("@TableName",d_CategoryEntity.TableName),
+				new SqlParameter("@FileName",d_CategoryEntity.FileName)};
 			int ret= SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure,"D_Category_Update",parameters);
 			return ret;
            
@@ -137,7 +137,7 @@ namespace VelreBex.WebGame.SqlServer
        for(int i=0;i<objds.Tables[0].Rows.Count;i++)
         {
           DataRow dr=objds.Tables[0].Rows[i];
-          D_CategoryEntity D_CategoryEntity=new D_CategoryEntity
+          D_CategoryEntity d_CategoryEntity=new D_CategoryEntity
           (
 	        int.Parse(dr["Id"].ToString()),
 	        dr["ClassName"].ToString(),
@@ -147,7 +147,7 @@ namespace VelreBex.WebGame.SqlServer
 	        dr["FileName"].ToString()
 
            );
-           iList.Add(D_CategoryEntity);
+           iList.Add(d_CategoryEntity);
 
         }
        return iList;
@@ -180,7 +180,7 @@ namespace VelreBex.WebGame.SqlServer
       for(int i=0;i<objds.Tables[0].Rows.Count;i++)
       {
       DataRow dr=objds.Tables[0].Rows[i];
-      D_CategoryEntity D_CategoryEntity=new D_CategoryEntity
+      D_CategoryEntity d_CategoryEntity=new D_CategoryEntity
       (
 	        int.Parse(dr["Id"].ToString()),
 	        dr["ClassName"].ToString(),
@@ -190,7 +190,7 @@ namespace VelreBex.WebGame.SqlServer
 	        dr["FileName"].ToString()
 
         );
-        iList.Add(D_CategoryEntity);
+        iList.Add(d_CategoryEntity);
       }
       return iList;
      }

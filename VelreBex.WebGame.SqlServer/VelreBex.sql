@@ -1,5 +1,5 @@
 -- The database of the site: tables, the seed row and every stored procedure that the data layer
--- (008_VelreBexWebGameSqlServer) calls, for Microsoft SQL Server. Batches end with GO.
+-- (VelreBex.WebGame.SqlServer) calls, for Microsoft SQL Server. Batches end with GO.
 
 CREATE TABLE D_Admin (
     Id int IDENTITY(1,1) PRIMARY KEY,
