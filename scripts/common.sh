@@ -23,7 +23,7 @@ install_missing() {
 }
 
 build() {
-  dotnet build "$ROOT/009_VelreBexWebGameWeb/VelreBex.WebGame.Web.csproj" -v q -nologo
+  dotnet build "$ROOT/VelreBex.WebGame.Web/VelreBex.WebGame.Web.csproj" -v q -nologo
   dotnet build "$ROOT/stubs/SqlServer/SqlServerStandIn.csproj" -v q -nologo
 }
 
@@ -46,7 +46,7 @@ start_database() {
 
 # start_site: the FastCGI server of Mono for the web root, behind nginx on 127.0.0.1:$SITE_PORT
 start_site() {
-  local web="$ROOT/009_VelreBexWebGameWeb/src"
+  local web="$ROOT/VelreBex.WebGame.Web/src"
   mkdir -p "$RUN/nginx/logs"
   fastcgi-mono-server4 /applications=/:"$web" /socket=tcp:127.0.0.1:$FASTCGI_PORT /printlog=False \
     > "$RUN/fastcgi.log" 2>&1 &

@@ -13,7 +13,7 @@ namespace VelreBex.Tests
     {
         public const string Root = "http://127.0.0.1:8080";
         /// <summary>The web root on disk, beside the test assembly's build folder.</summary>
-        public static readonly string WebRoot = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../009_VelreBexWebGameWeb/src"));
+        public static readonly string WebRoot = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../../../VelreBex.WebGame.Web/src"));
         public readonly CookieContainer Cookies = new CookieContainer();
         readonly HttpClient client;
         string lastPage = "";

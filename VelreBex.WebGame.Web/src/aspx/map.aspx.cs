@@ -28,8 +28,8 @@ namespace VelreBex.WebGame.Web.aspx
             Pagination.Condition con = new VelreBex.Pagination.Condition();
             con.TableName = "D_MapCategory";
             StringBuilder sb = new StringBuilder();
-            System.Collections.IList item = new Operation.D_Category().GetD_CategoryList(con);
-            foreach (Entity.D_CategoryEntity _item in item)
+            System.Collections.IList items = new Operation.D_Category().GetD_CategoryList(con);
+            foreach (Entity.D_CategoryEntity _item in items)
             {
                 sb.Append("<li><a href=\"/map/" + CryptCore.Encrypt(_item.Id.ToString()) + ".aspx\">" + _item.ClassName + "</a></li>");
             }
@@ -45,8 +45,8 @@ namespace VelreBex.WebGame.Web.aspx
             con.TableName = "D_Monster";
             con.Conditions = " And ClassId=" + id;
             StringBuilder sb = new StringBuilder();
-            System.Collections.IList item = new Operation.D_property().GetD_propertyList(con);
-            foreach (Entity.D_propertyEntity _item in item)
+            System.Collections.IList items = new Operation.D_property().GetD_propertyList(con);
+            foreach (Entity.D_propertyEntity _item in items)
             {
                 sb.Append("<tr >");
                 sb.Append("<td class=\"c\"><img src=\"" + _item.Picture + "\" /></td>");
@@ -66,8 +66,8 @@ namespace VelreBex.WebGame.Web.aspx
             con.TableName = "D_Map";
             con.Conditions = " And ClassId=" + id;
             StringBuilder sb = new StringBuilder();
-            System.Collections.IList item = new Operation.D_property().GetD_propertyList(con);
-            foreach (Entity.D_propertyEntity _item in item)
+            System.Collections.IList items = new Operation.D_property().GetD_propertyList(con);
+            foreach (Entity.D_propertyEntity _item in items)
             {
                 sb.Append("<div class=\"map\"><img src=\"" + _item.Picture + "\" /></div>");
             }

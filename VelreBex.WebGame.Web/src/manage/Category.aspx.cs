@@ -157,11 +157,11 @@ namespace VelreBex.WebGame.Web.manage
         {
             if (Request["page"] != null)
             {
-                CurPage = Utility.CheckInt(Request["page"].ToString());
+                CurPage = Utility.CheckInt(Request["page"]);
             }
             if (Request["PageSize"] != null)
             {
-                PageSize = Utility.CheckInt(Request["PageSize"].ToString());
+                PageSize = Utility.CheckInt(Request["PageSize"]);
             }
 
             if (CurPage < 1)
@@ -210,7 +210,7 @@ namespace VelreBex.WebGame.Web.manage
         {
             Entity.D_CategoryEntity model = new Entity.D_CategoryEntity();
             model.ClassName = Utility.CheckStr(ClassName.Text);
-            model.State = (Utility.CheckInt(State.SelectedValue) == 1) ? true : false;
+            model.State = Utility.CheckInt(State.SelectedValue) == 1;
             model.TableName = TableName;
             model.ICO = "";
             model.Id = Utility.CheckInt(Request["i"]);

@@ -17,7 +17,7 @@ namespace VelreBex.WebGame.WebSite.manage
     /// <summary>
     /// 登录表单
     /// </summary>
-    public class __default : System.Web.UI.Page
+    public class login : System.Web.UI.Page
     {
         protected System.Web.UI.HtmlControls.HtmlForm form1;        
         protected System.Web.UI.WebControls.TextBox UserName;

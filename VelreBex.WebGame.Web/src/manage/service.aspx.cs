@@ -33,7 +33,7 @@ namespace VelreBex.WebGame.Web.manage
                     case "edit":
                         AddItems.Visible = true;
                         ListItems.Visible = false;
-                        GetAdminOne();
+                        GetServiceOne();
                         break;
                     case "del":
                         Delete();
@@ -48,7 +48,7 @@ namespace VelreBex.WebGame.Web.manage
                 }
             }
         }
-        private void GetAdminOne()
+        private void GetServiceOne()
         {
             int _id = Utility.CheckInt(Request["i"]);
             if (_id < 1) return;
@@ -86,11 +86,11 @@ namespace VelreBex.WebGame.Web.manage
         {
             if (Request["page"] != null)
             {
-                CurPage = Utility.CheckInt(Request["page"].ToString());
+                CurPage = Utility.CheckInt(Request["page"]);
             }
             if (Request["PageSize"] != null)
             {
-                PageSize = Utility.CheckInt(Request["PageSize"].ToString());
+                PageSize = Utility.CheckInt(Request["PageSize"]);
             }
 
             if (CurPage < 1)

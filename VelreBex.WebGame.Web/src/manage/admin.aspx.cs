@@ -5,7 +5,6 @@ using System.Collections;
 using VelreBex.WebGame.Operation;
 using VelreBex.WebGame.Entity;
 using VelreBex.Pagination;
-using FredCK.FCKeditorV2;
 using VelreBex.Common;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -97,7 +96,6 @@ namespace VelreBex.WebGame.Web.manage
         /// </summary>
         private void UpdatePower()
         {
-            FCKeditor KE = new FCKeditor();
             int i = Utility.CheckInt(Request["i"]);
             if (i < 1) return;
             if (new D_Admin().UpdatePower(i) > 0)
@@ -163,11 +161,11 @@ namespace VelreBex.WebGame.Web.manage
 
             //当前为第几页
             if (Request["page"] != null)
-                CurPage = Utility.CheckInt(Request["page"].ToString());
+                CurPage = Utility.CheckInt(Request["page"]);
 
             //每页显示的记录数
             if (Request["PageSize"] != null)
-                PageSize = Utility.CheckInt(Request["PageSize"].ToString());
+                PageSize = Utility.CheckInt(Request["PageSize"]);
 
 
             if (CurPage < 1)
@@ -212,8 +210,8 @@ namespace VelreBex.WebGame.Web.manage
             D_AdminEntity dentity = new D_AdminEntity();
             dentity.UserName = Utility.CheckStr(this.UserName.Text);
             dentity.UserPwd = CryptCore.Md5(Utility.CheckStr(this.UserPwd.Text));
-            string ss = Utility.CheckStr(this.UserPower.SelectedValue);
-            dentity.UserPower = ss == "0" || ss == "" ? false : true;
+            string power = Utility.CheckStr(this.UserPower.SelectedValue);
+            dentity.UserPower = power != "0" && power != "";
             dentity.LastIp = Utility.getClientIP();
             dentity.Id = Utility.CheckInt(Request["i"]);
             if (action == "edit")

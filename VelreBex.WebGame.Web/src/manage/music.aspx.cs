@@ -5,7 +5,6 @@ using System.Collections;
 using VelreBex.WebGame.Operation;
 using VelreBex.WebGame.Entity;
 using VelreBex.Pagination;
-using FredCK.FCKeditorV2;
 using VelreBex.Common;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -48,7 +47,7 @@ namespace VelreBex.WebGame.Web.manage
                     case "edit":
                         this.AddItems.Visible = true;
                         this.ListItems.Visible = false;
-                        this.GetAdminOne();
+                        this.GetMusicOne();
                         break;
                     case "del":
                         this.Delete();
@@ -73,7 +72,7 @@ namespace VelreBex.WebGame.Web.manage
         /// <summary>
         /// 获取音乐信息
         /// </summary>
-        private void GetAdminOne()
+        private void GetMusicOne()
         {
             int i = Utility.CheckInt(Request["i"]);
             if (i < 1) return;
@@ -143,11 +142,11 @@ namespace VelreBex.WebGame.Web.manage
 
             //当前为第几页
             if (Request["page"] != null)
-                CurPage = Utility.CheckInt(Request["page"].ToString());
+                CurPage = Utility.CheckInt(Request["page"]);
 
             //每页显示的记录数
             if (Request["PageSize"] != null)
-                PageSize = Utility.CheckInt(Request["PageSize"].ToString());
+                PageSize = Utility.CheckInt(Request["PageSize"]);
 
 
             if (CurPage < 1)

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="VelreBex.WebGame.WebSite.manage.__default" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="VelreBex.WebGame.WebSite.manage.login" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

@@ -112,8 +112,7 @@ namespace VelreBex.WebGame.Web.manage
 					}
 
 					//HTML
-					string strFileName = "";
-					strFileName = (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
+					string strFileName = (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
 
 					strTitle = cEntity.ClassName + " >> " + Valid.Configure.WebSiteName;
 					new CreateHtml
@@ -247,8 +246,7 @@ namespace VelreBex.WebGame.Web.manage
 
 				foreach (D_CategoryEntity cEntity in clist)
 				{
-					string Url = "";
-					Url = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
+					string Url = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
 					// These entries have no opening li. Only this nav string is passed to the
 					// category pages.
 					strNav.Append("<a href=\"" + Url + "\">" + cEntity.ClassName + "</a></li>");
@@ -278,8 +276,7 @@ namespace VelreBex.WebGame.Web.manage
 					}
 
 					//HTML
-					string strFileName = "";
-                    strFileName = (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
+					string strFileName = (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
 
 					strTitle = cEntity.ClassName + " >> " + Valid.Configure.WebSiteName;
 					new CreateHtml
@@ -370,8 +367,7 @@ namespace VelreBex.WebGame.Web.manage
 				string strTitle = "";
 				foreach (D_CategoryEntity cEntity in clist)
 				{
-					string strUrl = "";
-					strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
+					string strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
 					strNav.Append("<li><a href=\"" + strUrl + "\">" + cEntity.ClassName + "</a></li>");
 				}
 
@@ -397,8 +393,7 @@ namespace VelreBex.WebGame.Web.manage
 					}
 
 					//HTML
-					string strFileName = "";
-                    strFileName = (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
+					string strFileName = (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
 
 					strTitle = cEntity.ClassName + " >> " + Valid.Configure.WebSiteName;
 					new CreateHtml
@@ -490,8 +485,7 @@ namespace VelreBex.WebGame.Web.manage
 				string strTitle = "";
 				foreach (D_CategoryEntity cEntity in clist)
 				{
-					string strUrl = "";
-					strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
+					string strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
 					strNav.Append("<li><a href=\"" + strUrl + "\">" + cEntity.ClassName + "</a></li>");
 				}
 
@@ -517,8 +511,7 @@ namespace VelreBex.WebGame.Web.manage
 					}
 
 					//HTML
-					string strFileName = "";
-                    strFileName = (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
+					string strFileName = (Utility.CheckStr(cEntity.FileName) == "" ? CryptCore.Encrypt(cEntity.Id.ToString()) : cEntity.FileName) + ".html";
 
 					strTitle = cEntity.ClassName + " >> " + Valid.Configure.WebSiteName;
 					new CreateHtml
@@ -644,8 +637,7 @@ namespace VelreBex.WebGame.Web.manage
 
 				foreach (D_CategoryEntity cEntity in clist)
 				{
-					string strUrl = "";
-					strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? cEntity.Id.ToString() : cEntity.FileName);
+					string strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? cEntity.Id.ToString() : cEntity.FileName);
 					// The category folder here uses the plain Id, not the encrypted one, as the
 					// directory name. It must match the folder created in the loop below.
 					strNav.Append("<p class=\"b\"><a href=\"" + strUrl + "/" + CryptCore.Encrypt("1") + ".html\">" + cEntity.ClassName + "</a></p>");
@@ -803,8 +795,7 @@ namespace VelreBex.WebGame.Web.manage
 
 				foreach (D_CategoryEntity cEntity in clist)
 				{
-					string strUrl = "";
-					strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? cEntity.Id.ToString() : cEntity.FileName);
+					string strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? cEntity.Id.ToString() : cEntity.FileName);
 					// Same folder rule as the info nav: plain Id or FileName, matching the folder
 					// created below.
 					strNav.Append("<p class=\"b\"><a href=\"" + strUrl + "/" + CryptCore.Encrypt("1") + ".html\">" + cEntity.ClassName + "</a></p>");
@@ -816,8 +807,7 @@ namespace VelreBex.WebGame.Web.manage
 				//分类
 				foreach (D_CategoryEntity cEntity in clist)
 				{
-					string strUrl = "";
-					strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? cEntity.Id.ToString() : cEntity.FileName) + "/";
+					string strUrl = savepath + (Utility.CheckStr(cEntity.FileName) == "" ? cEntity.Id.ToString() : cEntity.FileName) + "/";
 					DirectoryAction.DeleteDirectory(Server.MapPath(strUrl));
 					DirectoryAction.CreateDirectory(Server.MapPath(strUrl));
 					CreatePicPages(cEntity.Id, strUrl, cEntity.ClassName, strNav.ToString());

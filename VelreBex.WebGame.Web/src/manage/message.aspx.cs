@@ -69,9 +69,9 @@ namespace VelreBex.WebGame.Web.manage
         protected void GetItemsList()
         {
             if (Request["page"] != null)
-                CurPage = Utility.CheckInt(Request["page"].ToString());
+                CurPage = Utility.CheckInt(Request["page"]);
             if (Request["PageSize"] != null)
-                PageSize = Utility.CheckInt(Request["PageSize"].ToString());
+                PageSize = Utility.CheckInt(Request["PageSize"]);
             if (CurPage < 1) CurPage = 1;
             Pagination.Pagination pe = new Pagination.Pagination();
             pe.OrderBy = "Id Desc";
