@@ -129,7 +129,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		public System.Collections.IList GetD_AdsList(Condition _condition)
 		{
-            System.Collections.IList _ILdrpTeacher = new System.Collections.ArrayList();
+            System.Collections.IList list = new System.Collections.ArrayList();
 
             if (_condition.TableName=="") _condition.TableName="D_Ads";
             
@@ -151,9 +151,9 @@ namespace VelreBex.WebGame.SqlServer
                                                                           row["PicUrl"].ToString(),
                                                                           int.Parse(row["locality"].ToString())
                                                                           );
-                _ILdrpTeacher.Add(d_AdsEntity);
+                list.Add(d_AdsEntity);
 			}
-            return _ILdrpTeacher;
+            return list;
 		}
 		/// <summary>
 		/// 得到一个对象实体集合
@@ -161,7 +161,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		public System.Collections.IList GetD_AdsList(Pagination.Pagination _pagination)
 		{
-            System.Collections.IList _ILdrpTeacher = new System.Collections.ArrayList();
+            System.Collections.IList list = new System.Collections.ArrayList();
 
             if (_pagination.TableName=="") _pagination.TableName="D_Ads";
 
@@ -190,9 +190,9 @@ namespace VelreBex.WebGame.SqlServer
                                                                           row["PicUrl"].ToString(),
                                                                           int.Parse(row["locality"].ToString())
                                                                           );
-                _ILdrpTeacher.Add(d_AdsEntity);
+                list.Add(d_AdsEntity);
 			}
-            return _ILdrpTeacher;
+            return list;
 		}
 	}
 }

@@ -170,7 +170,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		public System.Collections.IList GetD_MessageList(Condition _condition)
 		{
-            System.Collections.IList _ILdrpTeacher = new System.Collections.ArrayList();
+            System.Collections.IList list = new System.Collections.ArrayList();
 
             if (_condition.TableName=="") _condition.TableName="D_Message";
             
@@ -200,9 +200,9 @@ namespace VelreBex.WebGame.SqlServer
                                                                           row["HostIp"].ToString(),
                                                                           bool.Parse(row["State"].ToString())
                                                                           );
-                _ILdrpTeacher.Add(d_MessageEntity);
+                list.Add(d_MessageEntity);
 			}
-            return _ILdrpTeacher;
+            return list;
 		}
 		/// <summary>
 		/// 得到一个对象实体集合
@@ -210,7 +210,7 @@ namespace VelreBex.WebGame.SqlServer
 		/// </summary>
 		public System.Collections.IList GetD_MessageList(Pagination.Pagination _pagination)
 		{
-            System.Collections.IList _ILdrpTeacher = new System.Collections.ArrayList();
+            System.Collections.IList list = new System.Collections.ArrayList();
 
             if (_pagination.TableName=="") _pagination.TableName="D_Message";
 
@@ -247,9 +247,9 @@ namespace VelreBex.WebGame.SqlServer
                                                                           row["HostIp"].ToString(),
                                                                           bool.Parse(row["State"].ToString())
                                                                           );
-                _ILdrpTeacher.Add(d_MessageEntity);
+                list.Add(d_MessageEntity);
 			}
-            return _ILdrpTeacher;
+            return list;
 		}
 	}
 }

@@ -88,10 +88,8 @@ namespace VelreBex.WebGame.SqlServer
         public int Del(int Id)
         {
             SqlParameter[] sqlParameter = new SqlParameter[]{
-				new SqlParameter("@Id", (object)Id)
+				new SqlParameter("@Id", Id)
 			};
-            // The cast to object stops an Id of 0 from choosing the SqlDbType constructor
-            // overload.
             return SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure, "D_News_Del", sqlParameter);
         }
         /// <summary>
@@ -114,7 +112,7 @@ namespace VelreBex.WebGame.SqlServer
             D_NewsEntity obj = null;
 
             SqlParameter[] sqlParameter = new SqlParameter[]{
-			  new SqlParameter("@Id", (object)Id)
+			  new SqlParameter("@Id", Id)
 		   };
 
             DataSet DS = SqlHelper.ExecuteDataSet(CommandType.StoredProcedure, "D_News_GetInfoById", sqlParameter);

@@ -86,10 +86,8 @@ namespace VelreBex.WebGame.SqlServer
         /// </summary>
         public int Del(int Id)
         {
-            // The cast to object makes the call pick the name/value constructor. Without it, an Id
-            // of 0 would bind to the SqlDbType overload.
             SqlParameter[] sqlParameter = new SqlParameter[]{
-				new SqlParameter("@Id", (object)Id)
+				new SqlParameter("@Id", Id)
 			};
             return SqlHelper.ExecuteNonQuery(CommandType.StoredProcedure, "D_Service_Del", sqlParameter);
         }
@@ -114,7 +112,7 @@ namespace VelreBex.WebGame.SqlServer
             D_ServiceEntity obj = null;
 
             SqlParameter[] sqlParameter = new SqlParameter[]{
-			  new SqlParameter("@Id", (object)Id)
+			  new SqlParameter("@Id", Id)
 		   };
 
             DataSet DS = SqlHelper.ExecuteDataSet(CommandType.StoredProcedure, "D_Service_GetInfoById", sqlParameter);

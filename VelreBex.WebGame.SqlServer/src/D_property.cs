@@ -84,10 +84,8 @@ namespace VelreBex.WebGame.SqlServer
         /// </summary>
         public int Del(int Id, string TableName)
         {
-            // The cast to object keeps an Id of 0 on the value constructor rather than the
-            // SqlDbType overload.
             SqlParameter[] sqlParameter = new SqlParameter[]{
-				new SqlParameter("@Id", (object)Id),
+				new SqlParameter("@Id", Id),
 				new SqlParameter("@TableName", TableName)
 			};
             // This calls D_Category_Del, not a D_property procedure, and passes TableName to
@@ -115,7 +113,7 @@ namespace VelreBex.WebGame.SqlServer
             D_propertyEntity obj = null;
 
             SqlParameter[] sqlParameter = new SqlParameter[]{
-			  new SqlParameter("@Id", (object)Id),
+			  new SqlParameter("@Id", Id),
 			  new SqlParameter("@TableName", TableName)
 		   };
 
