@@ -27,50 +27,50 @@ namespace VelreBex.WebGame.Web.aspx
         }
         protected void GetCategory()
         {
-            VelreBex.Pagination.Condition df = new VelreBex.Pagination.Condition();
-            df.TableName = "D_MapCategory";
+            VelreBex.Pagination.Condition condition = new VelreBex.Pagination.Condition();
+            condition.TableName = "D_MapCategory";
           
             
             StringBuilder html = new StringBuilder();
-            System.Collections.IList df1 = new D_Category().GetD_CategoryList(df);
-            foreach (D_CategoryEntity file in df1)
+            System.Collections.IList items = new D_Category().GetD_CategoryList(condition);
+            foreach (D_CategoryEntity entity in items)
             {
                
-                html.Append("<li><a href=\"/property/" + VelreBex.Encrypt.CryptCore.Encrypt(file.Id.ToString()) + ".aspx\">" + file.ClassName + "</a></li>");
+                html.Append("<li><a href=\"/property/" + VelreBex.Encrypt.CryptCore.Encrypt(entity.Id.ToString()) + ".aspx\">" + entity.ClassName + "</a></li>");
             }
             Response.Write(html.ToString());
         }
         protected void Monsters()
         {
-            VelreBex.Pagination.Condition df = new VelreBex.Pagination.Condition();
-            df.TableName = "D_Monster";
-            df.Conditions = " And ClassId=" + id;
+            VelreBex.Pagination.Condition condition = new VelreBex.Pagination.Condition();
+            condition.TableName = "D_Monster";
+            condition.Conditions = " And ClassId=" + id;
             
             StringBuilder html = new StringBuilder();
-            System.Collections.IList df1 = new D_property().GetD_propertyList(df);
-            foreach (D_propertyEntity file in df1)
+            System.Collections.IList items = new D_property().GetD_propertyList(condition);
+            foreach (D_propertyEntity entity in items)
             {
                 html.Append("<tr >");
-		        html.Append("<td class=\"c\"><img src=\""+file.Picture+"\" /></td>");
-		        html.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >"+file.Attributes+"</td>");
+		        html.Append("<td class=\"c\"><img src=\""+entity.Picture+"\" /></td>");
+		        html.Append("<td class=\"z\" rowspan=\"2\" valign=\"top\" >"+entity.Attributes+"</td>");
 	            html.Append("</tr>");
 		        html.Append("<tr >");
-                html.Append("<td class=\"t\" valign=\"top\">"+file.Property+"</td>");
+                html.Append("<td class=\"t\" valign=\"top\">"+entity.Property+"</td>");
                 html.Append("</tr>");
             }
             Response.Write(html.ToString());
         }
         protected void Maps()
         {
-            VelreBex.Pagination.Condition df = new VelreBex.Pagination.Condition();
-            df.TableName = "D_Map";
-            df.Conditions = " And ClassId=" + id;
+            VelreBex.Pagination.Condition condition = new VelreBex.Pagination.Condition();
+            condition.TableName = "D_Map";
+            condition.Conditions = " And ClassId=" + id;
             
             StringBuilder html = new StringBuilder();
-            System.Collections.IList df1 = new D_property().GetD_propertyList(df);
-            foreach (D_propertyEntity file in df1)
+            System.Collections.IList items = new D_property().GetD_propertyList(condition);
+            foreach (D_propertyEntity entity in items)
             {
-                html.Append("<div class=\"map\"><img src=\"" + file.Picture + "\" /></div>");
+                html.Append("<div class=\"map\"><img src=\"" + entity.Picture + "\" /></div>");
             }
             Response.Write(html.ToString());
         }

@@ -40,54 +40,54 @@ namespace VelreBex.WebGame.Web.manage
         }
         private void getOne()
         {
-            D_ConfigureEntity file = new D_Configure().GetD_ConfigureEntity(1);
-            if (file == null) return;
-            Compay.Text = file.Compay;
-            Contact.Text = file.Contact;
-            DEscription.Text = file.DEscription;
-            Email.Text = file.Email;
-            Fax.Text = file.Fax;
-            Mobile.Text = file.Mobile;
-            KeyWords.Text = file.KeyWords;
-            OfficeAdd.Text = file.OfficeAdd;
-            PostCode.Text = file.PostCode;
-            TelPhone.Text = file.TelPhone;
-            WebIcp.Text = file.WebIcp;
-            WebSiteName.Text = file.WebSiteName;
-            WebTitle.Text = file.WebTitle;
-            WebUrl.Text = file.WebUrl;
-            Visitors.Text = file.Visitors.ToString();
-            Associators.Text = file.Associators.ToString();
-            HotKeyWord.Text = file.HotKeyWord;
+            D_ConfigureEntity entity = new D_Configure().GetD_ConfigureEntity(1);
+            if (entity == null) return;
+            Compay.Text = entity.Compay;
+            Contact.Text = entity.Contact;
+            DEscription.Text = entity.DEscription;
+            Email.Text = entity.Email;
+            Fax.Text = entity.Fax;
+            Mobile.Text = entity.Mobile;
+            KeyWords.Text = entity.KeyWords;
+            OfficeAdd.Text = entity.OfficeAdd;
+            PostCode.Text = entity.PostCode;
+            TelPhone.Text = entity.TelPhone;
+            WebIcp.Text = entity.WebIcp;
+            WebSiteName.Text = entity.WebSiteName;
+            WebTitle.Text = entity.WebTitle;
+            WebUrl.Text = entity.WebUrl;
+            Visitors.Text = entity.Visitors.ToString();
+            Associators.Text = entity.Associators.ToString();
+            HotKeyWord.Text = entity.HotKeyWord;
         }
 
 
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
-            D_ConfigureEntity file = new D_ConfigureEntity();
-            file.Author = "Torrolin [contact@studio.example]";
-            file.Compay = Utility.CheckStr(Compay.Text);
-            file.Contact = Utility.CheckStr(Contact.Text);
-            file.DEscription = Utility.CheckStr(DEscription.Text);
-            file.Email = Utility.CheckStr(Email.Text);
-            file.Fax = Utility.CheckStr(Fax.Text);
-            file.Generator = "Torrolin!NT asp.net 2.0 ,Microsoft SQL Server 2000";
-            file.KeyWords = Utility.CheckStr(KeyWords.Text);
-            file.Mobile = Utility.CheckStr(Mobile.Text);
-            file.OfficeAdd = Utility.CheckStr(OfficeAdd.Text);
-            file.PostCode = Utility.CheckStr(PostCode.Text);
-            file.TelPhone = Utility.CheckStr(TelPhone.Text);
-            file.WebIcp = Utility.CheckStr(WebIcp.Text);
-            file.WebSiteName = Utility.CheckStr(WebSiteName.Text);
-            file.WebTitle = Utility.CheckStr(WebTitle.Text);
-            file.WebUrl = Utility.CheckStr(WebUrl.Text);
-            file.DefaultSkin = 1;
-            file.StartLanguage = "";
-            file.Associators = Utility.CheckInt(Associators.Text);
-            file.Visitors = Utility.CheckInt(Visitors.Text);
-            file.HotKeyWord = Utility.CheckStr(HotKeyWord.Text);
-            file.Id = 1;
-            if (new D_Configure().Update(file) > 0)
+            D_ConfigureEntity entity = new D_ConfigureEntity();
+            entity.Author = "Torrolin [contact@studio.example]";
+            entity.Compay = Utility.CheckStr(Compay.Text);
+            entity.Contact = Utility.CheckStr(Contact.Text);
+            entity.DEscription = Utility.CheckStr(DEscription.Text);
+            entity.Email = Utility.CheckStr(Email.Text);
+            entity.Fax = Utility.CheckStr(Fax.Text);
+            entity.Generator = "Torrolin!NT asp.net 2.0 ,Microsoft SQL Server 2000";
+            entity.KeyWords = Utility.CheckStr(KeyWords.Text);
+            entity.Mobile = Utility.CheckStr(Mobile.Text);
+            entity.OfficeAdd = Utility.CheckStr(OfficeAdd.Text);
+            entity.PostCode = Utility.CheckStr(PostCode.Text);
+            entity.TelPhone = Utility.CheckStr(TelPhone.Text);
+            entity.WebIcp = Utility.CheckStr(WebIcp.Text);
+            entity.WebSiteName = Utility.CheckStr(WebSiteName.Text);
+            entity.WebTitle = Utility.CheckStr(WebTitle.Text);
+            entity.WebUrl = Utility.CheckStr(WebUrl.Text);
+            entity.DefaultSkin = 1;
+            entity.StartLanguage = "";
+            entity.Associators = Utility.CheckInt(Associators.Text);
+            entity.Visitors = Utility.CheckInt(Visitors.Text);
+            entity.HotKeyWord = Utility.CheckStr(HotKeyWord.Text);
+            entity.Id = 1;
+            if (new D_Configure().Update(entity) > 0)
                 Response.Write("<script>alert(\"提交成功\");location.href=\"?\";</script>");
             else
                 Response.Write("<script>alert(\"提交失败\");location.href=\"?\";</script>");

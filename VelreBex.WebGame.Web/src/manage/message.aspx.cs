@@ -73,27 +73,27 @@ namespace VelreBex.WebGame.Web.manage
             if (Request["PageSize"] != null)
                 PageSize = Utility.CheckInt(Request["PageSize"]);
             if (CurPage < 1) CurPage = 1;
-            Pagination.Pagination pe = new Pagination.Pagination();
-            pe.OrderBy = "Id Desc";
-            pe.CurrPage = CurPage;
-            pe.PageSize = PageSize;
-            pe.Condition = " ";
-            D_Message file1 = new D_Message();
-            System.Collections.IList df1 = file1.GetD_MessageList(pe);
-            PageCount = file1.PageCount();
-            TotalCount = file1.RecordCount();
+            Pagination.Pagination pagination = new Pagination.Pagination();
+            pagination.OrderBy = "Id Desc";
+            pagination.CurrPage = CurPage;
+            pagination.PageSize = PageSize;
+            pagination.Condition = " ";
+            D_Message dmessage = new D_Message();
+            System.Collections.IList items = dmessage.GetD_MessageList(pagination);
+            PageCount = dmessage.PageCount();
+            TotalCount = dmessage.RecordCount();
             StringBuilder html = new StringBuilder();
-            foreach (D_MessageEntity file in df1)
+            foreach (D_MessageEntity entity in items)
             {
                 html.Append("\n\t<tr onmousemove=\"this.style.backgroundColor = '#E4E4E4'\" onmouseout=\"this.style.backgroundColor = ''\">");
-                html.Append("\n\t\t<td  style=\"width:10px;text-align:center\" align=\"center\"><input type=\"checkbox\" name=\"checkme\" value=\"" + file.Id + "\" onclick=\"game.checkdels(this)\" /></td>");
-                html.Append("\n\t\t<td  style=\"width:20px;text-align:center\" align=\"center\">" + file.Id + "</td>");
-                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(file.ByName) + "</td>");
-                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(file.MirName) + "</td>");
-                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(file.TencentQQ) + "</td>");
-                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(file.Telphone) + "</td>");
-                html.Append("\n\t\t<td>" + (file.State ? "<a href=\"?action=state&i=" + file.Id + "\">已审</a>" : "<a href=\"?action=state&i=" + file.Id + "\"><font color='red'>未审</font></a>") + "</td>");
-                html.Append("\n\t\t<td style=\"width:50px;text-align:center\"><a href=\"messages.aspx?i=" + file.Id + "&iframe=true&height=280&width=580\" title=\"我要留言\" class=\"dialog\"><img src=\"themes/blue/edit.gif\" alt=\"查看回复\" title=\"查看回复\" /></a> <a onclick=\"javascript:if(!confirm('确认删除此条 ?')) return; else this.setAttribute('href','?action=del&i=" + file.Id + "');\" class=\"hand\"><img src=\"themes/blue/del.gif\" alt=\"删除此条\" title=\"删除此条\" /></a></td>");
+                html.Append("\n\t\t<td  style=\"width:10px;text-align:center\" align=\"center\"><input type=\"checkbox\" name=\"checkme\" value=\"" + entity.Id + "\" onclick=\"game.checkdels(this)\" /></td>");
+                html.Append("\n\t\t<td  style=\"width:20px;text-align:center\" align=\"center\">" + entity.Id + "</td>");
+                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(entity.ByName) + "</td>");
+                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(entity.MirName) + "</td>");
+                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(entity.TencentQQ) + "</td>");
+                html.Append("\n\t\t<td>" + HttpUtility.HtmlEncode(entity.Telphone) + "</td>");
+                html.Append("\n\t\t<td>" + (entity.State ? "<a href=\"?action=state&i=" + entity.Id + "\">已审</a>" : "<a href=\"?action=state&i=" + entity.Id + "\"><font color='red'>未审</font></a>") + "</td>");
+                html.Append("\n\t\t<td style=\"width:50px;text-align:center\"><a href=\"messages.aspx?i=" + entity.Id + "&iframe=true&height=280&width=580\" title=\"我要留言\" class=\"dialog\"><img src=\"themes/blue/edit.gif\" alt=\"查看回复\" title=\"查看回复\" /></a> <a onclick=\"javascript:if(!confirm('确认删除此条 ?')) return; else this.setAttribute('href','?action=del&i=" + entity.Id + "');\" class=\"hand\"><img src=\"themes/blue/del.gif\" alt=\"删除此条\" title=\"删除此条\" /></a></td>");
 
                 html.Append("</tr>");
             }
