@@ -176,7 +176,7 @@ namespace VelreBex.Upload
 			Font font = null;
 			SizeF crSize=new SizeF();
 			//通过循环让字体依次变换大小
-			for(int i=0;i<7;i++)
+			for(int i=0;i<sizes.Length;i++)
 			{
 				font=new Font("arial",sizes[i],FontStyle.Bold);
 				crSize=graphic.MeasureString(parameter.FontString,font);
@@ -324,7 +324,7 @@ namespace VelreBex.Upload
 			Font font=null;
 			SizeF crSize=new SizeF();
 			//通过循环让字体依次变换大小
-			for(int i=0;i<7;i++)
+			for(int i=0;i<sizes.Length;i++)
 			{
 				font=new Font("arial",sizes[i],FontStyle.Bold);
 				crSize=graphic.MeasureString(parameter.FontString,font);
